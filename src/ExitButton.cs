@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ExitButton : MonoBehaviour,IClickable {
+	public GameController gameController;
+	public float Clicked(){
+		gameController.ExitButton();
+		return 0;
+	}
+}

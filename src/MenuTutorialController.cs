@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This component holds no fields or logic.
+/// </summary>
+public class MenuTutorialController : MonoBehaviour {
+}
