@@ -39,3 +39,39 @@ public class CameraWithTime
 	public Camera camera;
 	public float time;
 }
+
+/// <summary>
+/// The player camera's reaction to a hit (PlayerController.Hit): a short shake that moves the
+/// camera off its place by up to ShakePower and puts it back after ShakeTime.
+/// </summary>
+public class CameraController : MonoBehaviour
+{
+	public float ShakePower = 0.1f;
+	public float ShakeTime = 0.1f;
+	Vector3 home;
+	bool shaking = false;
+
+	public void Hited()
+	{
+		if (!shaking)
+		{
+			shaking = true;
+			home = transform.localPosition;
+		}
+		transform.localPosition = home + new Vector3(Random.Range(-ShakePower, ShakePower), Random.Range(-ShakePower, ShakePower), 0);
+		CancelInvoke("Return");
+		Invoke("Return", ShakeTime);
+	}
+
+	void Return()
+	{
+		transform.localPosition = home;
+		shaking = false;
+	}
+
+	void OnDisable()
+	{
+		if (shaking)
+			Return();
+	}
+}

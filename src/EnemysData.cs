@@ -108,8 +108,7 @@ public class EnemysData : MonoBehaviour
 		}
 		string result;
 		string[] array = lines[(int)NormalType * 6 + 1 + (int)ColorType].Split('\t');
-		// Reads column 14, the same column GetEnemyEXP returns.
-		result = array[14];
+		result = array[12];
 		return int.Parse(result);
 	}
 

@@ -589,6 +589,7 @@ public class GameController : MonoBehaviour
         Mission = MissionData.MissionToRun;
         gamemode = MissionData.GameModeToRun;
         difficulty = MissionData.GameDifficultyToRun;
+        SetWeather();
 
         switch (gamemode)
         {

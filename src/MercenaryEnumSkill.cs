@@ -1,0 +1,4 @@
+/// <summary>
+/// Special skill of a mercenary.
+/// </summary>
+public enum MercenaryEnumSkill { EXTRA_CASH, REDUCE_DAMAGE }

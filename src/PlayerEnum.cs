@@ -1,0 +1,4 @@
+/// <summary>
+/// Player state.
+/// </summary>
+public enum PlayerEnum { ReadyToShot, Dying }

@@ -1,0 +1,4 @@
+/// <summary>
+/// Profile pane tab.
+/// </summary>
+public enum ProfilEnum { PROFIL, ACHIEVEMENTS }

@@ -1,0 +1,4 @@
+/// <summary>
+/// Shop tab.
+/// </summary>
+public enum ShopEnum { BANK, BOOSTS, ITEMS }

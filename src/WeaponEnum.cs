@@ -1,0 +1,4 @@
+/// <summary>
+/// Active weapon slot; Primary is 0.
+/// </summary>
+public enum WeaponEnum { Primary = 0, Secondary = 1 }
