@@ -142,7 +142,7 @@ public class GameController : MonoBehaviour
                 yield return null;
             guicontroller.gameObject.SetActive(false);
             gameplayMissionStatus.gameObject.SetActive(false);
-            if (this.IntroOutro != null && this.TurnOnIntro  && !MenuController.IsTutorial)
+            if (this.IntroOutro != null && this.TurnOnIntro)
                 StartIntro();
             else
                 StartMission();           

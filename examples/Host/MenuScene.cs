@@ -68,7 +68,7 @@ public static class MenuScene
 	static void Popups(GameObject root)
 	{
 		PopupController p = Add<PopupController>("PopupController", root);
-		p.Popup = Hidden(Obj("Popup", root));
+		Home(p, p.Popup = Hidden(Obj("Popup", root)));
 		Tap<Button1>("Yes", p.Popup);
 		p.No = Tap<Button2>("No", p.Popup).gameObject;
 		p.AppRater = Hidden(Obj("AppRater", root));
@@ -181,7 +181,8 @@ public static class MenuScene
 		s.ItemIco = Obj("ItemIco", s.LeftBook);
 		s.BankMenu = Hidden(Obj("BankMenu", s.RightBook));
 		s.bankItemsController = Add<BankItemsController>("BankItemsController", s.BankMenu, 200, 0);
-		s.bankItemsController.BankObjects = Many(7, i => new BankObject { FakeCurrency = 1, RealCurrency = 1 });
+		int[] packs = { 75, 450, 1400, 4000, 7200, 37500, 225000 };
+		s.bankItemsController.BankObjects = Many(7, i => new BankObject { FakeCurrency = packs[i], RealCurrency = packs[i] });
 		GameObject bank = s.bankItemsController.BankItemPrefab = Prefab("BankItem");
 		Box(bank, 240, 150);
 		Add<BankItem>(bank);
@@ -214,7 +215,7 @@ public static class MenuScene
 		ProfilEnumButton tab = Tap<ProfilEnumButton>("AchievementsIco", p.LeftBook);
 		tab.profilEnum = ProfilEnum.ACHIEVEMENTS;
 		p.AchievementsIco = tab.gameObject;
-		p.Profil = Obj("Profil", p.RightBook);
+		Home(p, p.Profil = Obj("Profil", p.RightBook));
 		p.Achievements = Obj("Achievements", p.RightBook);
 		AchievementsController a = Add<AchievementsController>("AchievementsController", p.Achievements);
 		GameObject item = Prefab("AchievementItem");

@@ -199,7 +199,7 @@ public static class MissionScene
 	static void Hud(GameObject gui, GameController gc, Camera guiCam)
 	{
 		PopupController popups = Add<PopupController>("PopupController", gui);
-		popups.Popup = Hide(Obj("Popup", gui));
+		Home(popups, popups.Popup = Hide(Obj("Popup", gui)));
 		Tap<Button1>("Yes", popups.Popup);
 		popups.No = Tap<Button2>("No", popups.Popup).gameObject;
 

@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInCubic, easeOutCubic, easeInQuint, easeOutQuint, easeOutExpo }
+	public enum EaseType { linear, easeOutQuad, easeInCubic, easeOutCubic, easeInQuint, easeOutQuint, easeOutExpo }
 
 	enum Kind { Move, Scale, Fade }
 
@@ -116,7 +116,6 @@ public class iTween : MonoBehaviour
 	{
 		switch (e)
 		{
-			case EaseType.easeInQuad: return p * p;
 			case EaseType.easeOutQuad: return 1 - (1 - p) * (1 - p);
 			case EaseType.easeInCubic: return p * p * p;
 			case EaseType.easeOutCubic: return 1 - Mathf.Pow(1 - p, 3);
