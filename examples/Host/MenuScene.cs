@@ -176,9 +176,9 @@ public static class MenuScene
 		s.LeftBook = Book("LeftBook", s.gameObject, -280, 0, -520, 0);
 		s.RightBook = Book("RightBook", s.gameObject, 0, 0, 800, 0);
 		Home(s, s.RightBook);
-		s.BankIco = Obj("BankIco", s.LeftBook);
-		s.BoostIco = Obj("BoostIco", s.LeftBook);
-		s.ItemIco = Obj("ItemIco", s.LeftBook);
+		s.BankIco = ShopTab("BankIco", s.LeftBook, ShopEnum.BANK);
+		s.BoostIco = ShopTab("BoostIco", s.LeftBook, ShopEnum.BOOSTS);
+		s.ItemIco = ShopTab("ItemIco", s.LeftBook, ShopEnum.ITEMS);
 		s.BankMenu = Hidden(Obj("BankMenu", s.RightBook));
 		s.bankItemsController = Add<BankItemsController>("BankItemsController", s.BankMenu, 200, 0);
 		int[] packs = { 75, 450, 1400, 4000, 7200, 37500, 225000 };
@@ -196,7 +196,19 @@ public static class MenuScene
 			return b;
 		});
 		s.ItemsMenu = Hidden(Obj("ItemsMenu", s.RightBook));
-		s.shopItemController = Add<ShopItemController>("ShopItemController", s.ItemsMenu);
+		// The items tab: the in-game shop's buy buttons, their counts shown by the tab's texts.
+		ShopItemController items = s.shopItemController = Add<ShopItemController>("ShopItemController", s.ItemsMenu);
+		BuyItemHUDController buy = Add<BuyItemHUDController>(s.ItemsMenu);
+		buy.GrenadeAmount = items.GrenadeAmount = Text("GrenadeAmount", s.ItemsMenu);
+		buy.MedkitAmount = items.MedkitAmount = Text("MedkitAmount", s.ItemsMenu);
+		buy.grenadeButton = Add<GrenadeButton>(Hidden(Obj("GrenadeButton", s.ItemsMenu)));
+		buy.medkitButton = Add<MedkitButton>(Hidden(Obj("MedkitButton", s.ItemsMenu)));
+		Tap<Buy1Grenade>("Buy1Grenade", s.ItemsMenu);
+		Tap<Buy3Grenade>("Buy3Grenade", s.ItemsMenu);
+		Tap<Buy10Grenade>("Buy10Grenade", s.ItemsMenu);
+		Tap<Buy1Medkit>("Buy1Medkit", s.ItemsMenu);
+		Tap<Buy3Medkit>("Buy3Medkit", s.ItemsMenu);
+		Tap<Buy10Medkit>("Buy10Medkit", s.ItemsMenu);
 		Tap<FreeGoldButton>("FreeGoldButton", s.RightBook);
 		Tap<WatchVideo>("WatchVideo", s.RightBook).shineAdColony = Add<ShineAdColony>("Shine", s.RightBook);
 		s.FirstPurchaseBonus = Tap<ShopFirstPurchaseBonus>("FirstPurchaseBonus", s.gameObject).gameObject;
@@ -235,6 +247,13 @@ public static class MenuScene
 		a.AchievementsSpritesWeapons = Many(40, i => new Sprite());
 		a.AchievementsSpritesBoosts = Many(40, i => new Sprite());
 		return p.gameObject;
+	}
+
+	static GameObject ShopTab(string name, GameObject parent, ShopEnum tab)
+	{
+		ShopEnumButton b = Tap<ShopEnumButton>(name, parent);
+		b.shopEnum = tab;
+		return b.gameObject;
 	}
 
 	static AchievementsSwipe Swipe(string name, AchievementsController a, AchievementsEnum kind, GameObject item)
@@ -276,7 +295,9 @@ public static class MenuScene
 		DailyTask[] rows = Many(3, i =>
 		{
 			DailyTask t = Add<DailyTask>("DailyTask" + (i + 1), d.Book);
-			t.Button = Spot("DailyTask" + (i + 1) + "Button", t.gameObject); // TODO the row button's class (lead)
+			DailyTaskButton b = Tap<DailyTaskButton>("DailyTask" + (i + 1) + "Button", t.gameObject);
+			b.ID = i + 1;
+			t.Button = b.gameObject;
 			return t;
 		});
 		d.dailyTask1 = rows[0]; d.dailyTask2 = rows[1]; d.dailyTask3 = rows[2];
@@ -307,9 +328,10 @@ public static class MenuScene
 		OptionsController o = Add<OptionsController>("OptionsController", root);
 		o.transform.position = new Vector3(-330, 0, 0);
 		Slide(o.gameObject, -220, 0);
-		SensitivityButton s = Tap<SensitivityButton>("SensitivityButton", o.gameObject);
-		s.MinX = (int)s.transform.localPosition.x - 190;
-		s.MaxX = (int)s.transform.localPosition.x + 190;
+		// The slider runs along the bottom band, clear of the tap grid.
+		SensitivityButton s = Add<SensitivityButton>(Box(Obj("SensitivityButton", o.gameObject, 0, -350, -10), 44, 32));
+		s.MinX = -150;
+		s.MaxX = 150;
 		return o.gameObject;
 	}
 }

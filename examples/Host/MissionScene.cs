@@ -278,9 +278,7 @@ public static class MissionScene
 		Add<HintsController>("HintsController", gui).MedkitHint = Hide(Obj("MedkitHint", gui));
 		gc.GrenadeHint = Hide(Obj("GrenadeHint", gui));
 		gc.ExitPopup = Hide(Obj("ExitPopup", gui));
-		// Tutorial pages 14..22; the first one's button starts the tutorial's intro and waves.
 		gc.TutorialPages = Many(9, i => Hide(Obj("TutorialPage" + (14 + i), gui)));
-		Btn("StartIntro", gc.TutorialPages[0], gc, "StartIntro");
 		gc.ZombieExplo = Prefab("ZombieExplo");
 
 		// The results, with sharing and the way back to the menu.

@@ -157,14 +157,6 @@ public static class Scenes
 		return Add<T>(go);
 	}
 
-	/// <summary>A tap spot with a collider and no script yet.</summary>
-	internal static GameObject Spot(string name, GameObject parent)
-	{
-		GameObject go = Obj(name, parent);
-		go.transform.position = Cell(parent);
-		return Box(go, 44, 32);
-	}
-
 	/// <summary>A Button calling control.method by name, as the first commit's buttons do.</summary>
 	internal static GameObject Btn(string name, GameObject parent, MonoBehaviour control, string method, float x0 = 0, float y0 = 0)
 	{

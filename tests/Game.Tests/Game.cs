@@ -87,4 +87,29 @@ public abstract class Game
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();
 	}
+
+	/// <summary>The mission scene of the given mission, loaded as LoadingGame loads it, intro off.</summary>
+	protected static GameController Mission(int mission)
+	{
+		PlayerPrefs.SetInt("TutorialDone", 1);
+		MissionData.MissionToRun = mission;
+		Application.LoadLevel(MissionData.GetMissionScene());
+		GameController gc = Find<GameController>();
+		gc.TurnOnIntro = false;
+		Host.Wait(0.2f);
+		return gc;
+	}
+
+	/// <summary>From the menu: Play, Go, Start, the loader's button, then the intro skipped.</summary>
+	protected static GameController Play(int missionsDone, int level = 1)
+	{
+		Global.MissionDone = missionsDone;
+		Menu(level);
+		Tap("PlayButton");
+		Tap("Go");
+		Tap("StartMission", 3);
+		Tap("Button");
+		Tap("SkipIntroButton", 0.2f);
+		return Find<GameController>();
+	}
 }
