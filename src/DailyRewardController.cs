@@ -54,6 +54,7 @@ public class DailyRewardController : MonoBehaviour, IPane, IClickable
 
 	public float Show()
 	{
+		collider.enabled = true;
 		int no = GetRewardNo();
 		for(int i = 0; i < Days.Length; i++)
 			Days[i].SetActive(i == no);
@@ -66,6 +67,7 @@ public class DailyRewardController : MonoBehaviour, IPane, IClickable
 
 	public float Hide()
 	{
+		collider.enabled = false;
 		Fade.SetActive(false);
 		iTween.MoveTo(Book, iTween.Hash("position",new Vector3(0,-845,0),"time",1.0f));
 		ShowHideSound.Play();

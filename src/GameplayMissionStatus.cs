@@ -17,9 +17,13 @@ public class GameplayMissionStatus : MonoBehaviour
 	public TextMesh Kills;
 	public TextMesh Headshots;
 
+	/// <summary>
+	/// A won mission can be shared once (SharePopup clears canShare when the share pays).
+	/// </summary>
 	public void Win()
 	{
 		CanExitToMenu = false;
+		SharePopup.canShare = true;
 		WinTitle.SetActive(true);
 		LoseTitle.SetActive(false);
 	}

@@ -27,4 +27,17 @@ public class OptionsController : MonoBehaviour, IPane
 		iTween.MoveTo(this.gameObject, iTween.Hash("position", UIFloatingElement.AdjustPosition(new Vector3(-550, 0, 0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative), "time", 0.5f, "easetype", iTween.EaseType.easeOutCubic));
 		return 0.5f;
 	}
+
+	/// <summary>
+	/// The music and sound switches of the pane (Button methodToCall); Global tells every
+	/// SoundAudioSource.
+	/// </summary>
+	public void SwitchMusic()
+	{
+		Global.MusicVolume = !Global.MusicVolume;
+	}
+	public void SwitchSound()
+	{
+		Global.SoundVolume = !Global.SoundVolume;
+	}
 }

@@ -20,6 +20,8 @@ public static class MenuScene
 		menu = Add<MenuController>(root);
 		Add<UpperBarcontroller>("UpperBar", root);
 		Add<AdColonyManager>("AdColonyManager", root);
+		Add<TapjoySample>("TapjoySample", root);
+		Sound("Music", root, true);
 		Popups(root);
 
 		// The main screen's buttons.
@@ -291,6 +293,7 @@ public static class MenuScene
 	static GameObject DailyTasks(GameObject root)
 	{
 		DailyTaskContoller d = Tap<DailyTaskContoller>("DailyTask", root);
+		d.collider.enabled = false; // Show enables it, Hide disables it
 		Home(d, d.Book = Book("Book", d.gameObject, 0, 0, 0, -845));
 		DailyTask[] rows = Many(3, i =>
 		{
@@ -318,6 +321,7 @@ public static class MenuScene
 	static GameObject DailyReward(GameObject root)
 	{
 		DailyRewardController d = Tap<DailyRewardController>("dailyRewardController", root);
+		d.collider.enabled = false; // Show turns it on, as DailyTask's
 		Home(d, d.Book = Book("Book", d.gameObject, 0, 0, 0, -845));
 		d.Days = Many(5, i => Obj("Day" + (i + 1), d.Book));
 		return d.gameObject;
@@ -332,6 +336,8 @@ public static class MenuScene
 		SensitivityButton s = Add<SensitivityButton>(Box(Obj("SensitivityButton", o.gameObject, 0, -350, -10), 44, 32));
 		s.MinX = -150;
 		s.MaxX = 150;
+		Btn("MusicButton", o.gameObject, o, "SwitchMusic");
+		Btn("SoundButton", o.gameObject, o, "SwitchSound");
 		return o.gameObject;
 	}
 }

@@ -36,6 +36,7 @@ public static class MissionScene
 		GameObject gui = Root("GUI");
 		Camera guiCam = GuiCamera(gui, null, 0, 0);
 		GameController gc = Add<GameController>("GameController", gui);
+		Sound("Music", gui, true);
 		GameObject level = Root("Level", X);
 		Level(level, gc);
 		Hud(gui, gc, guiCam);

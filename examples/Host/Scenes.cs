@@ -181,6 +181,16 @@ public static class Scenes
 		return cam;
 	}
 
+	/// <summary>A music or sound source that follows Global's settings.</summary>
+	internal static SoundAudioSource Sound(string name, GameObject parent, bool music)
+	{
+		GameObject go = Obj(name, parent);
+		go.AddComponent<AudioSource>().clip = new AudioClip();
+		SoundAudioSource s = Add<SoundAudioSource>(go);
+		s.Music = music;
+		return s;
+	}
+
 	internal static T[] Many<T>(int n, Func<int, T> make)
 	{
 		T[] a = new T[n];

@@ -88,6 +88,7 @@ public class Jobs : Game
 		Assert.Equal("MISSION 3", Find<MissionPopup>().Title.text);
 		Assert.Equal(GameModeEnum.KillMode, MissionData.GameModeToRun);
 		Tap("Go");
+		Tap("BombsButton");
 		Host.Tap("BoostPOWER_UP");
 		Tap("BoostPOWER_UP");
 		Assert.Equal(BoostEnum.POWER_UP, BoostData.GetBoostEquiped(0));
@@ -250,10 +251,13 @@ public class Jobs : Game
 		Engine.Step(Host.Frame);
 		Host.Release();
 		Assert.True(Global.Sensitivity > 3);
-		int changes = 0;
-		Global.ChangeSoundVolume += () => changes++;
-		Global.SoundVolume = false;
-		Assert.Equal(1, changes);
+		GameObject music = new GameObject("Music");
+		AudioSource audio = music.AddComponent<AudioSource>();
+		music.AddComponent<SoundAudioSource>().Music = true;
+		Host.Wait(0.1f);
+		Assert.Equal(1f, audio.volume);
+		Global.MusicVolume = false;
+		Assert.Equal(0f, audio.volume);
 	}
 
 	[Fact]
@@ -269,7 +273,6 @@ public class Jobs : Game
 		Tap("Drum2");
 		Tap("Drum3");
 		Assert.False(SlotButton.ShowNewIco);
-		Assert.Equal("DONE", Find<SlotController>().Drums[0].text == "DONE" ? "DONE" : "DONE");
 	}
 
 	[Fact]
@@ -279,6 +282,7 @@ public class Jobs : Game
 		gc.EnemyKilled = gc.EnemyToKill;
 		Host.Wait(3);
 		decimal silver = Silver;
+		Assert.True(Active("NavToMenu"));
 		Tap("ShareButton");
 		Assert.True(Active("SharePopup"));
 		Assert.Equal("55", Find<SharePopup>().SilverAmount.text);
