@@ -38,7 +38,7 @@ public abstract class Game
 		GameController.isPause = GameController.inGame = GameController.InShop = false;
 		FacebookUnity.RunFromFaceBook = FacebookUnity.FromGame = false;
 		FacebookUnity.RewardNormal = FacebookUnity.RewardGold = 0;
-		GameplayMissionStatus.CanExitToMenu = false;
+		GameplayMissionStatus.CanExitToMenu = SharePopup.canShare = SharePopupMenu.canShare = false;
 		Clicker.lockTime = 0;
 		MedkitButton.locked = false;
 		MissionData.missionToRun = 0;
@@ -89,13 +89,15 @@ public abstract class Game
 	}
 
 	/// <summary>The mission scene of the given mission, loaded as LoadingGame loads it, intro off.</summary>
-	protected static GameController Mission(int mission)
+	protected static GameController Mission(int mission, Action<GameController> wire = null)
 	{
 		PlayerPrefs.SetInt("TutorialDone", 1);
 		MissionData.MissionToRun = mission;
 		Application.LoadLevel(MissionData.GetMissionScene());
 		GameController gc = Find<GameController>();
 		gc.TurnOnIntro = false;
+		if (wire != null)
+			wire(gc);
 		Host.Wait(0.2f);
 		return gc;
 	}

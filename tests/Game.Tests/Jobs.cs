@@ -166,6 +166,10 @@ public class Jobs : Game
 		Host.Wait(1);
 		Assert.Equal(3500m, Silver);
 		Assert.False(Global.FirstPurchaseBonusRewarded);
+		Tap("WatchVideo");
+		Assert.StartsWith("Video is not available", Find<PopupController>().Text.text);
+		Tap("Yes");
+		Assert.Equal(10m, Gold);
 	}
 
 	[Fact]
@@ -236,8 +240,11 @@ public class Jobs : Game
 		Menu();
 		Tap("GalleryButton");
 		GallerySwipe g = Find<GallerySwipe>();
-		Host.Tap("GalleryItem(Clone)");
-		Assert.Equal(0, g.GalleryFocus);
+		foreach (GalleryItem item in UnityEngine.Object.FindObjectsOfType<GalleryItem>())
+			item.name = "Art" + item.id;
+		Tap("Art2");
+		Assert.Equal(2, g.GalleryFocus);
+		Assert.Same(g.Texture[2], Find<GalleryController>().SpritePlaceHolder.sprite);
 	}
 
 	[Fact]

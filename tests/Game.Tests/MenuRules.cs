@@ -195,6 +195,7 @@ public class MenuRules : Game
 	[Theory]
 	[InlineData(0, 1, BoostEnum.None)]
 	[InlineData(1, 1, BoostEnum.POWER_UP)]
+	[InlineData(1, 5, BoostEnum.POWER_UP)]
 	public void BoostNeedsStockForASlot(int stock, int level, BoostEnum slot0)
 	{
 		Global.SetBoostAmount(BoostEnum.POWER_UP, stock);
@@ -205,7 +206,25 @@ public class MenuRules : Game
 		Host.Tap("BoostPOWER_UP");
 		Tap("BoostPOWER_UP");
 		Assert.Equal(slot0, BoostData.GetBoostEquiped(0));
-		Assert.False(BoostData.GetBoostSlotUnlocked(1));
+		Assert.Equal(level >= 5, BoostData.GetBoostSlotUnlocked(1));
+		Assert.False(BoostData.GetBoostSlotUnlocked(2));
+		Assert.Equal(level < 5, Find<MissionArmory>().SlotLocks[1].activeSelf);
+	}
+
+	[Fact]
+	public void FirstPurchaseBonusIsPaidOnce()
+	{
+		Menu();
+		Tap("ShopButton");
+		Assert.True(Unibiller.CompletePurchaseForTest("GOLD75"));
+		Assert.Equal(10m + 75 + 50, Gold);
+		Assert.Equal(14500m, Silver);
+		Assert.Equal(10, Global.Grenade);
+		Assert.Equal(3, Global.GetBoostAmount(BoostEnum.DOUBLE_FATAL));
+		Unibiller.CompletePurchaseForTest("NORMAL37500");
+		Assert.Equal(14500m + 37500, Silver);
+		Assert.Equal(135m, Gold);
+		Assert.Equal(10, Global.Grenade);
 	}
 
 	[Fact]

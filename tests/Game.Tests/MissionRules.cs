@@ -171,6 +171,62 @@ public class MissionRules : Game
 		Assert.Equal(50f, e.HP);
 	}
 
+	/// <summary>An enemy standing 8 units before the plain crosshair, its head on the line of sight.</summary>
+	static EnemyController Standing(GameController gc)
+	{
+		Tap("SwitchAutoAim", 0.1f);
+		EnemyController e = Enemy();
+		e.AI = EnemyAI.Stop;
+		e.ARMOR = 50;
+		e.HP = e.MAXHP = 1000;
+		Transform cam = gc.playercontroller.PlayerCamera.transform;
+		e.transform.position = new Vector3(cam.position.x, 0, cam.position.z + 8);
+		return e;
+	}
+
+	static void Shoot()
+	{
+		Host.Touch("Shoot");
+		Host.Release();
+	}
+
+	// GunController: the crosshair's ray on the head is a headshot (x2, armour ignored), on the body a hit less armour.
+	[Fact]
+	public void CrosshairShotsOnHeadAndBody()
+	{
+		GameController gc = Mission(1);
+		EnemyController e = Standing(gc);
+		float hp = e.HP, dmg = GunData.GetGunDMG(1, 0);
+		Shoot();
+		Assert.Equal(1, gc.Headshots);
+		Assert.Equal(hp - 2 * dmg, e.HP, 3);
+		Assert.Equal(GunData.GetGunCS(1) - 1, gc.playercontroller.PrimaryGun.Ammo);
+		gc.playercontroller.PlayerCamera.transform.Rotate(8, 0, 0);
+		Host.Wait(1);
+		Shoot();
+		Assert.Equal(1, gc.Headshots);
+		Assert.Equal(hp - 2.5f * dmg, e.HP, 3);
+	}
+
+	// Boosts equipped in the armory: infinite bullets keep the clip full, power-up deals x1.5, each mission uses one power-up.
+	[Fact]
+	public void EquippedBoostsChangeTheShots()
+	{
+		BoostData.SetBoostEquiped(BoostEnum.INFINITE_BULLETS, 0);
+		BoostData.SetBoostEquiped(BoostEnum.POWER_UP, 1);
+		Global.SetBoostAmount(BoostEnum.INFINITE_BULLETS, -1);
+		Global.SetBoostAmount(BoostEnum.POWER_UP, 1);
+		GameController gc = Mission(1);
+		Assert.True(gc.guicontroller.InfiniAmmo.activeSelf);
+		Assert.Equal(0, Global.GetBoostAmount(BoostEnum.POWER_UP));
+		Assert.Equal(-1, Global.GetBoostAmount(BoostEnum.INFINITE_BULLETS));
+		EnemyController e = Standing(gc);
+		float hp = e.HP;
+		Shoot();
+		Assert.Equal(hp - 3 * GunData.GetGunDMG(1, 0), e.HP, 3);
+		Assert.Equal(GunData.GetGunCS(1), gc.playercontroller.PrimaryGun.Ammo);
+	}
+
 	[Fact]
 	public void HeadshotKillPaysItsExperienceAtOnce()
 	{
@@ -242,18 +298,75 @@ public class MissionRules : Game
 		Assert.Equal(total, gc.playercontroller.PrimaryGun.AmmoTotal);
 	}
 
+	// A full gun fires no more and shows the skip button, whose touch cools it for silver.
 	[Theory]
 	[InlineData(0, false)]
 	[InlineData(1000, true)]
-	public void SkipOverheatIsPaidInSilver(int silver, bool cooled)
+	public void OverheatedGunIsCooledForSilver(int silver, bool cooled)
 	{
 		SetSilver(silver);
+		GunData.SetGunOVERHEATED(1, GunData.GetGunOVERHEAT(1, 0));
 		GameController gc = Mission(1);
 		GunController gun = gc.playercontroller.PrimaryGun;
-		gun.OVERHEATED = 1000;
-		int cost = gc.SkipOverheat();
+		Host.Touch("Shoot");
+		Host.Wait(1);
+		Host.Release();
+		Assert.Equal(gun.CS, gun.Ammo);
+		Assert.True(gc.guicontroller.OverHeat.activeSelf);
+		Host.Tap("SkipOverheat");
 		Assert.Equal(cooled, gun.OVERHEATED == 0);
-		Assert.Equal(cooled ? silver - cost : silver, (int)Silver);
+		Assert.Equal(cooled ? silver - (int)GunData.GetGunOVERHEATCost(1, 0) : silver, (int)Silver);
+	}
+
+	[Fact]
+	public void EscapePausesResumesAndClosesTheItemShopFirst()
+	{
+		Global.Grenade = 0;
+		GameController gc = Mission(1);
+		Host.Key("escape");
+		Assert.True(gc.guicontroller.PauseButton.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Host.Key("escape");
+		Assert.False(gc.guicontroller.PauseButton.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		PlayerPrefs.SetInt("GrenadeHint", 1);
+		Host.Tap("Grenade");
+		Host.Key("escape");
+		Assert.False(gc.guicontroller.InGameShop.activeSelf);
+		Assert.False(gc.guicontroller.PauseButton.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void SupplyPlaneDropsABoxThatPaysWhenShot()
+	{
+		GameController gc = Mission(1);
+		gc.playercontroller.HP = 100000;
+		Host.Wait(25);
+		Crate box = Find<ParachuteController>().GetComponent<Crate>();
+		Assert.Equal(ItemEnum.GRANADE, box.itemEnum);
+		box.Shot(1);
+		Assert.Equal(5 + box.Reward, Global.Grenade);
+	}
+
+	// WaveManagerv2: a wave of the mission's wave size, drawn from its enemy ids; the next one after the last dies.
+	[Fact]
+	public void WavesOfTheMissionsEnemiesComeOneAfterTheOther()
+	{
+		GameController gc = Mission(3);
+		gc.playercontroller.HP = 100000;
+		int size = MissionData.GetMissionWaveSize(3);
+		Host.Wait(size + 3);
+		Assert.Equal(1, gc.wavemanager.Wave);
+		Assert.Equal(size, gc.wavemanager.EnemyOnMap);
+		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
+			Assert.Contains((int)e.enemysNormalType * 5 + (int)e.EnemyColor + 1, MissionData.GetMissionEnemys(3));
+		gc.playercontroller.FreeGrenade();
+		Host.Wait(3.5f);
+		Assert.Equal(0, gc.wavemanager.EnemyOnMap);
+		Assert.Equal(1, gc.wavemanager.Wave);
+		Host.Wait(gc.wavemanager.WaveDelay);
+		Assert.Equal(2, gc.wavemanager.Wave);
 	}
 
 	[Fact]
@@ -268,5 +381,158 @@ public class MissionRules : Game
 		Host.Wait(1);
 		Assert.Equal(on, gc.EnemyKilled);
 		Assert.Equal(4, Global.Grenade);
+	}
+
+	[Fact]
+	public void WeatherFollowsTheMissionChances()
+	{
+		GameController gc = Mission(1, g => { g.Rain = new GameObject("Rain"); g.Snow = new GameObject("Snow"); });
+		Assert.False(gc.Rain.activeSelf);
+		Assert.False(gc.Snow.activeSelf);
+	}
+
+	[Fact]
+	public void EndOfMissionSavesAmmoHeatAndArmour()
+	{
+		Global.Armor = 60;
+		GameController gc = Mission(1);
+		gc.playercontroller.Hit(20);
+		int rounds = GunData.GetGunAmmo(1);
+		Host.Touch("Shoot");
+		Host.Wait(2);
+		Host.Release();
+		int shots = (int)gc.playercontroller.PrimaryGun.OVERHEATED;
+		Assert.True(shots > 0);
+		Tap("PauseButton");
+		Tap("ExitButton", 2);
+		Assert.Equal(rounds - shots, GunData.GetGunAmmo(1));
+		Assert.Equal(shots, GunData.GetGunOVERHEATED(1));
+		Assert.Equal(40, Global.Armor);
+	}
+
+	[Fact]
+	public void SurviveModeIsWonWhenTheTimeRunsOut()
+	{
+		DailyRewardController.GetReward();
+		GameController gc = Mission(2);
+		Assert.Equal(GameModeEnum.SurviveMode, gc.gamemode);
+		Assert.Equal(MissionData.GetConditionToPassSurvive(GameDifficultyEnum.Easy, 2), gc.TimeToSurvive, 0);
+		gc.TimeToSurvive = 1;
+		Host.Wait(3);
+		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
+		Assert.Equal(210m, Silver);
+	}
+
+	// BossController: hurt only while red; its death ends the mission and counts in BossKilled.
+	[Fact]
+	public void BossIsHurtOnlyWhileRedAndItsDeathWins()
+	{
+		DailyRewardController.GetReward();
+		GameController gc = Mission(5);
+		BossController boss = gc.BossToKill;
+		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
+		boss.Hit(100);
+		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
+		for (int i = 0; i < 300 && !boss.Red; i++)
+			Engine.Step(Host.Frame);
+		boss.Hit(boss.HP);
+		Host.Wait(2.5f);
+		Assert.Equal(1, Global.BossKilled);
+		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
+		Assert.Equal(2m, Gold);
+	}
+
+	[Fact]
+	public void HiredMercenaryFightsAndIsHealedWithAMedkit()
+	{
+		MercenaryData.MercenaryHire(5);
+		GameController gc = Mission(1);
+		MercenaryAIController m = gc.MercenaryHired;
+		Assert.Equal(MercenaryData.GetSurvive(5, 0), m.HPMAX);
+		Host.Wait(8);
+		Assert.True(gc.EnemyKilled > 0);
+		m.Hit(50);
+		Tap("MercenaryHealButton");
+		Assert.Equal(m.HPMAX, m.HP);
+		Assert.Equal(4, Global.Medkit);
+		Assert.False(gc.HealMercenaryButton.activeSelf);
+	}
+
+	[Fact]
+	public void AShotCrateCreditsItsRewardOnce()
+	{
+		GameController gc = Mission(1);
+		Crate crate = Find<Crate>();
+		Assert.True(crate.Reward > 0);
+		decimal silver = Silver, gold = Gold;
+		int grenades = Global.Grenade, medkits = Global.Medkit;
+		crate.Shot(10);
+		Host.Wait(0.1f);
+		Assert.Null(Find<Crate>());
+		int gained = (int)(Silver - silver + Gold - gold) + Global.Grenade - grenades + Global.Medkit - medkits;
+		Assert.Equal(crate.Reward, gained);
+	}
+
+	[Fact]
+	public void TutorialMissionEndsTheTutorial()
+	{
+		Host.Start();
+		Host.Wait(10);
+		Assert.True(MenuController.IsTutorial);
+		Tap("PlayButton");
+		Tap("Go");
+		Tap("StartMission", 4);
+		Assert.Equal(Scenes.Tutorial, Application.loadedLevelName);
+		Tap("Button");
+		Host.Wait(16);
+		Assert.Equal(0f, Time.timeScale);
+		Host.Tap("Grenade");
+		Host.Wait(2);
+		Assert.Equal(19, MenuController.TutorialPage);
+		Tap("PauseButton");
+		Tap("ResumeButton");
+		Assert.Equal(22, MenuController.TutorialPage);
+		Assert.Equal(1f, Time.timeScale);
+		GameController gc = Find<GameController>();
+		gc.EnemyKilled = gc.EnemyToKill;
+		Host.Wait(20);
+		Assert.Equal(1, PlayerPrefs.GetInt("TutorialDone"));
+		Tap("NavToMenu", 2);
+		Assert.False(MenuController.IsTutorial);
+		Assert.Equal(1, Global.MissionDone);
+	}
+
+	[Fact]
+	public void ChangeGunTakesTheSecondaryAndReloadFillsTheClip()
+	{
+		Global.Lvl = 2;
+		GunData.GunBuy(2);
+		GunData.SetSecondaryWeapon(2);
+		PlayerController p = Mission(1).playercontroller;
+		Tap("ChangeGun");
+		Assert.Equal(WeaponEnum.Secondary, p.weaponenum);
+		Assert.True(p.SecondaryGun.gameObject.activeSelf);
+		Assert.False(p.PrimaryGun.gameObject.activeSelf);
+		Host.Touch("Shoot");
+		Host.Wait(1);
+		Host.Release();
+		int left = p.SecondaryGun.Ammo, total = p.SecondaryGun.AmmoTotal;
+		Assert.True(left < p.SecondaryGun.CS);
+		Host.Tap("Reload");
+		Host.Wait(GunData.GetGunReloadTime(2) + 0.2f);
+		Assert.Equal(p.SecondaryGun.CS, p.SecondaryGun.Ammo);
+		Assert.Equal(total - (p.SecondaryGun.CS - left), p.SecondaryGun.AmmoTotal);
+	}
+
+	[Fact]
+	public void AutoAimSwitchesToThePlainCrosshair()
+	{
+		GameController gc = Mission(1);
+		Host.Wait(3);
+		Assert.NotNull(AutoAimViewFinder.Target);
+		Tap("SwitchAutoAim", 0.1f);
+		Assert.False(gc.autoAimViewFinder.gameObject.activeSelf);
+		Assert.True(gc.NormalViewFinder.activeSelf);
+		Assert.Null(AutoAimViewFinder.Target);
 	}
 }
