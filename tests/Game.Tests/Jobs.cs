@@ -47,16 +47,18 @@ public class Jobs : Game
 		Assert.Equal(3, Find<WeaponController>().IDFocus);
 		Tap("UnlockButton");
 		Tap("Yes");
-		Assert.Equal(4500m - 1200, Silver);
+		int unlock = GunData.GetGunCost(3, 0), upgrade = GunData.GetGunCost(3, 1);
+		Assert.Equal(4500m - unlock, Silver);
 		Assert.True(GunData.GunIsBought(3));
 		Tap("EquipSecondary");
 		Assert.Equal(3, GunData.GetSecondaryWeapon());
 		Tap("UpgradeButton");
 		Tap("Yes");
 		Assert.Equal(1, GunData.GetGunUpgradeLv(3));
-		Assert.Equal(4500m - 1200 - 750, Silver);
+		Assert.Equal(4500m - unlock - upgrade, Silver);
 		Tap("AmmoButton");
-		Assert.Equal(4 * 30 + 30, GunData.GetGunAmmo(3));
+		Assert.Equal(5 * GunData.GetGunCS(3), GunData.GetGunAmmo(3));
+		Assert.Equal(4500m - unlock - upgrade - GunData.GetGunAmmmoCost(3), Silver);
 	}
 
 	[Fact]
@@ -73,7 +75,7 @@ public class Jobs : Game
 		Tap("ButtonUpgrade");
 		Tap("Yes");
 		Assert.Equal(1, MercenaryData.GetMercenaryUpgradeLv(1));
-		Assert.Equal(4500m - 2000 - 1000, Silver);
+		Assert.Equal(4500m - MercenaryData.GetMercenaryCost(1, 0) - MercenaryData.GetMercenaryCost(1, 1), Silver);
 		Tap("ButtonFree");
 		Assert.Equal(0, MercenaryData.MercenaryHired());
 	}
@@ -121,8 +123,8 @@ public class Jobs : Game
 		Assert.True(gc.EnemyKilled >= 10);
 		Assert.Equal(1, Global.MissionDone);
 		Assert.Equal(gc.EnemyKilled, Global.ZombieKilledTotal);
-		Assert.True(FacebookUnity.RewardNormal >= 110 * 2);
-		Assert.True(Silver >= 4500 + FacebookUnity.RewardNormal + 10 * gc.EnemyKilled);
+		Assert.True(FacebookUnity.RewardNormal >= 2 * MissionData.GetNormalCoinsReward(GameDifficultyEnum.Easy, 1));
+		Assert.True(Silver >= 4500 + FacebookUnity.RewardNormal + gc.EnemyKilled * EnemysData.GetEnemySilverForKill(EnemysNormalType.Soldier, EnemyColorEnum.Normal));
 		Tap("NavToMenu", 2);
 		Assert.Equal("Menu3.0", Application.loadedLevelName);
 	}
@@ -228,10 +230,10 @@ public class Jobs : Game
 		Tap("KillsButton");
 		Tap("RewardButton");
 		Assert.True(AchievementData.AchievementRewardTaken(16));
-		Assert.Equal(4600m, Silver);
+		Assert.Equal(4500m + AchievementData.GetAchievementREWARD(16), Silver);
 		Tap("RewardButton");
 		Assert.True(AchievementData.AchievementRewardTaken(17));
-		Assert.Equal(5100m, Silver);
+		Assert.Equal(4500m + AchievementData.GetAchievementREWARD(16) + AchievementData.GetAchievementREWARD(17), Silver);
 	}
 
 	[Fact]
@@ -263,7 +265,11 @@ public class Jobs : Game
 		music.AddComponent<SoundAudioSource>().Music = true;
 		Host.Wait(0.1f);
 		Assert.Equal(1f, audio.volume);
-		Global.MusicVolume = false;
+		Tap("MusicButton");
+		Assert.False(Global.MusicVolume);
+		Assert.Equal(0f, audio.volume);
+		Tap("SoundButton");
+		Assert.False(Global.SoundVolume);
 		Assert.Equal(0f, audio.volume);
 	}
 
@@ -292,7 +298,7 @@ public class Jobs : Game
 		Assert.True(Active("NavToMenu"));
 		Tap("ShareButton");
 		Assert.True(Active("SharePopup"));
-		Assert.Equal("55", Find<SharePopup>().SilverAmount.text);
+		Assert.Equal(MissionData.GetMissionShareNormal(1).ToString(), Find<SharePopup>().SilverAmount.text);
 		Tap("FacebookButton", 2);
 		Assert.Equal(silver, Silver);
 	}

@@ -65,9 +65,9 @@ public class MenuRules : Game
 		WeaponController w = Weapons(1, 3);
 		SetGold(20);
 		Tap("UnlockGoldButton");
-		Assert.Equal("11", Find<PopupController>().Cost.text);
+		Assert.Equal(GunData.GetGunGoldUnlock(3).ToString(), Find<PopupController>().Cost.text);
 		Tap("Yes");
-		Assert.Equal(9m, Gold);
+		Assert.Equal(20m - GunData.GetGunGoldUnlock(3), Gold);
 		Assert.True(GunData.GunIsBought(3));
 		Assert.True(w.equipGunController.gameObject.activeSelf);
 		Tap("EquipSecondary");
@@ -142,7 +142,7 @@ public class MenuRules : Game
 		Tap("ButtonGoldUnlock");
 		Assert.Equal("You don't have enough gold!", PopupText());
 		Tap("No");
-		SetGold(35);
+		SetGold(MercenaryData.GetMercenaryGoldUnlock(2) + 5);
 		Tap("ButtonGoldUnlock");
 		Tap("Yes");
 		Assert.Equal(5m, Gold);
@@ -338,16 +338,17 @@ public class MenuRules : Game
 
 	// MenuController: the slot badge stays while any drum is free today.
 	[Theory]
-	[InlineData(0, 0, 0, true)]
-	[InlineData(0, 0, 1, true)]
 	[InlineData(0, 0, 0, false)]
-	public void SlotBadgeFollowsTheDrums(int drum1, int drum2, int drum3, bool stampToday)
+	[InlineData(1, 0, 0, true)]
+	[InlineData(0, 1, 0, true)]
+	[InlineData(0, 0, 1, true)]
+	public void SlotBadgeFollowsTheDrums(int drum1, int drum2, int drum3, bool badge)
 	{
 		PlayerPrefs.SetString("Drum1", Day(drum1));
 		PlayerPrefs.SetString("Drum2", Day(drum2));
-		PlayerPrefs.SetString("Drum3", Day(stampToday ? drum3 : 1));
+		PlayerPrefs.SetString("Drum3", Day(drum3));
 		Menu();
-		Assert.Equal(!stampToday || drum3 > 0, SlotButton.ShowNewIco);
+		Assert.Equal(badge, SlotButton.ShowNewIco);
 	}
 
 	[Fact]
@@ -406,5 +407,49 @@ public class MenuRules : Game
 		Assert.True(MenuController.IsTutorial);
 		Assert.Equal(1, Global.Lvl);
 		Assert.Equal(4500m, Silver);
+	}
+
+	// The back key answers an open popup as its second button, before the pane behind it.
+	[Fact]
+	public void BackKeyCancelsThePopupFirst()
+	{
+		Weapons(3, 3);
+		Tap("UnlockButton");
+		Host.Key("escape");
+		Host.Wait(0.5f);
+		Assert.False(Find<PopupController>().Popup.activeSelf);
+		Assert.True(Active("BackButton"));
+		Assert.False(GunData.GunIsBought(3));
+		Assert.Equal(4500m, Silver);
+	}
+
+	// MenuController.SwitchPane: a switch waits for the open pane's Show to end.
+	[Fact]
+	public void PaneSwitchesWaitForTheOpenPanesDelay()
+	{
+		Menu();
+		Find<MenuController>().ShowShop();
+		Host.Wait(0.2f);
+		Find<MenuController>().ShowGalleryPane();
+		Host.Wait(2);
+		Assert.True(Find<ShopController>().RightBook.transform.position.x < 100);
+		Assert.True(Find<GalleryController>().RightBook.transform.position.x > 500);
+	}
+
+	[Fact]
+	public void BossMissionLoaderShowsTheBoss()
+	{
+		Global.MissionDone = 4;
+		Menu();
+		Tap("PlayButton");
+		Assert.Equal("KILL THE BOSS", Find<MissionPopup>().Goal.text);
+		Tap("Go");
+		Tap("StartMission", 3);
+		LoadingGame loader = Find<LoadingGame>();
+		Assert.Equal("BOSS FIGHT", loader.Title.text);
+		Assert.True(loader.Bosses[1].activeSelf);
+		Tap("Button");
+		Tap("SkipIntroButton", 0.2f);
+		Assert.NotNull(Find<GameController>().BossToKill);
 	}
 }

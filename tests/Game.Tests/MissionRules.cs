@@ -14,14 +14,20 @@ public class MissionRules : Game
 		Assert.True(GameplayMissionStatus.CanExitToMenu);
 	}
 
-	// GameController.EndGame: C x1 up to 50 HP, B x1.25 up to 75, S x1.75 at 100, A x1.5 between.
-	[Theory]
-	[InlineData(40f, "C", 110)]
-	[InlineData(75f, "B", 137)]
-	[InlineData(99f, "A", 165)]
-	[InlineData(100f, "S", 192)]
-	public void GradeMultipliesTheWinReward(float hp, string grade, int silver)
+	static float Base
 	{
+		get { return MissionData.GetNormalCoinsReward(GameDifficultyEnum.Easy, 1); }
+	}
+
+	// GameController.EndGame: C x1 up to 50 HP, B x1.25 up to 75, S x1.75 at 100, A x1.5 between; truncated.
+	[Theory]
+	[InlineData(40f, "C", 1f)]
+	[InlineData(75f, "B", 1.25f)]
+	[InlineData(99f, "A", 1.5f)]
+	[InlineData(100f, "S", 1.75f)]
+	public void GradeMultipliesTheWinReward(float hp, string grade, float factor)
+	{
+		int silver = (int)(Base * factor);
 		DailyRewardController.GetReward();
 		GameController gc = Mission(1);
 		Assert.Equal(DailyRewardEnum.Nope, gc.dailyReward);
@@ -32,15 +38,16 @@ public class MissionRules : Game
 		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
 	}
 
-	// The daily bonus stacks on the grade (S: 110 x 1.75 = 192.5) and on the mission's experience.
+	// The daily bonus stacks on the grade (S x1.75) and on the mission's experience.
 	[Theory]
-	[InlineData(DailyRewardEnum.Day1, 385, 10)]
-	[InlineData(DailyRewardEnum.Day2, 192, 20)]
-	[InlineData(DailyRewardEnum.Day3, 577, 10)]
-	[InlineData(DailyRewardEnum.Day4, 192, 30)]
-	[InlineData(DailyRewardEnum.Day5, 770, 40)]
-	public void DailyBonusMultipliesSilverOrExperience(DailyRewardEnum day, int silver, int exp)
+	[InlineData(DailyRewardEnum.Day1, 2, 1)]
+	[InlineData(DailyRewardEnum.Day2, 1, 2)]
+	[InlineData(DailyRewardEnum.Day3, 3, 1)]
+	[InlineData(DailyRewardEnum.Day4, 1, 3)]
+	[InlineData(DailyRewardEnum.Day5, 4, 4)]
+	public void DailyBonusMultipliesSilverOrExperience(DailyRewardEnum day, int silverTimes, int expTimes)
 	{
+		int silver = (int)(Base * 1.75f * silverTimes), exp = 10 * expTimes;
 		GameController gc = Mission(1);
 		gc.dailyReward = day;
 		gc.Exp = 10;
@@ -115,12 +122,14 @@ public class MissionRules : Game
 		Assert.Equal(10f, gc.playercontroller.HP);
 	}
 
-	// The Medic (REDUCE_DAMAGE) keeps 85% of each hit, 5 points less an upgrade.
+	// The Medic (REDUCE_DAMAGE) keeps its skill power in percent of each hit.
 	[Theory]
-	[InlineData(0, 83f)]
-	[InlineData(5, 88f)]
-	public void HiredMedicReducesDamage(int upgrade, float hp)
+	[InlineData(0)]
+	[InlineData(5)]
+	public void HiredMedicReducesDamage(int upgrade)
 	{
+		float hp = 100 - 20 * MercenaryData.GetSkillPower(2, upgrade) / 100f;
+		Assert.True(hp > 0 && hp < 100);
 		MercenaryData.MercenaryHire(2);
 		MercenaryData.SetMercenaryUpgradeLv(2, upgrade);
 		PlayerController p = Mission(1).playercontroller;
@@ -137,14 +146,17 @@ public class MissionRules : Game
 		return e;
 	}
 
-	// EnemyController.EnemysStatsInit: a soldier pays 10, x2 with DOUBLE_CASH, + the Sergeant's 10% (+5 an upgrade).
+	// EnemyController.EnemysStatsInit: a soldier's cash, x2 with DOUBLE_CASH, + the Sergeant's skill power in %.
 	[Theory]
-	[InlineData(0, 0, false, 10)]
-	[InlineData(1, 0, false, 11)]
-	[InlineData(1, 5, false, 13)]
-	[InlineData(1, 0, true, 22)]
-	public void KillCashFollowsBoostAndSergeant(int hired, int upgrade, bool doubleCash, int cash)
+	[InlineData(0, 0, false)]
+	[InlineData(1, 0, false)]
+	[InlineData(1, 5, false)]
+	[InlineData(1, 0, true)]
+	public void KillCashFollowsBoostAndSergeant(int hired, int upgrade, bool doubleCash)
 	{
+		int cash = EnemysData.GetEnemySilverForKill(EnemysNormalType.Soldier, EnemyColorEnum.Normal) * (doubleCash ? 2 : 1);
+		if (hired == 1)
+			cash += (int)(cash * MercenaryData.GetSkillPower(1, upgrade) / 100f);
 		MercenaryData.MercenaryHire(hired);
 		MercenaryData.SetMercenaryUpgradeLv(1, upgrade);
 		GameController gc = Mission(1);
@@ -247,10 +259,11 @@ public class MissionRules : Game
 		e.enemysNormalType = EnemysNormalType.Officer;
 		e.EnemyColor = EnemyColorEnum.Red;
 		e.EnemysStatsInit();
-		Assert.Equal(10, e.ARMOR);
-		Assert.Equal(20, e.EXP);
-		Assert.Equal(EnemysData.GetEnemyHP(EnemysNormalType.Officer, EnemyColorEnum.Red) + 3, e.MAXHP);
-		Assert.Equal(EnemysData.GetEnemyDMG(EnemysNormalType.Officer, EnemyColorEnum.Red) + 0.2f, e.DMG, 3);
+		Assert.Equal(EnemysData.GetEnemyARMOR(EnemysNormalType.Officer, EnemyColorEnum.Red), e.ARMOR);
+		Assert.Equal(EnemysData.GetEnemyEXP(EnemysNormalType.Officer, EnemyColorEnum.Red), e.EXP);
+		Assert.Equal(EnemysData.GetEnemyHP(EnemysNormalType.Officer, EnemyColorEnum.Red) + MissionData.GetMissionHPBonus(3), e.MAXHP);
+		Assert.Equal(EnemysData.GetEnemyDMG(EnemysNormalType.Officer, EnemyColorEnum.Red) + MissionData.GetMissionDMGBonus(3), e.DMG, 3);
+		Assert.True(e.ARMOR > 0 && e.ARMOR != e.EXP);
 	}
 
 	// No grenades or medkits left: the item shop opens and stops time; gold buys more.
@@ -296,6 +309,8 @@ public class MissionRules : Game
 		Assert.True(gc.buySilverHUDcontroller.gameObject.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(total, gc.playercontroller.PrimaryGun.AmmoTotal);
+		Tap("Purchase" + (1 % 3 + 1));
+		Assert.Equal(0m, Silver);
 	}
 
 	// A full gun fires no more and shows the skip button, whose touch cools it for silver.
@@ -420,7 +435,7 @@ public class MissionRules : Game
 		gc.TimeToSurvive = 1;
 		Host.Wait(3);
 		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
-		Assert.Equal(210m, Silver);
+		Assert.Equal((int)(MissionData.GetNormalCoinsReward(GameDifficultyEnum.Easy, 2) * 1.75f), (int)Silver);
 	}
 
 	// BossController: hurt only while red; its death ends the mission and counts in BossKilled.
@@ -439,7 +454,7 @@ public class MissionRules : Game
 		Host.Wait(2.5f);
 		Assert.Equal(1, Global.BossKilled);
 		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
-		Assert.Equal(2m, Gold);
+		Assert.Equal((decimal)MissionData.GetGoldCoinsReward(GameDifficultyEnum.Easy, 5), Gold);
 	}
 
 	[Fact]
@@ -456,6 +471,28 @@ public class MissionRules : Game
 		Assert.Equal(m.HPMAX, m.HP);
 		Assert.Equal(4, Global.Medkit);
 		Assert.False(gc.HealMercenaryButton.activeSelf);
+		m.Hit(m.HPMAX + 1);
+		Assert.Equal(0f, m.HP);
+		Assert.False(gc.HealMercenaryButton.activeSelf);
+		Assert.True(gc.MercenaryDying.isPlaying);
+	}
+
+	// ThrowObject: a thrown object hurts the player where it lands, unless it is shot on the way.
+	[Fact]
+	public void ThrownObjectsHurtUnlessShotDown()
+	{
+		GameController gc = Mission(1);
+		GameObject prefab = gc.Bosses[0].GetComponent<BossController>().ThrowObject;
+		Vector3 from = gc.playercontroller.transform.position + new Vector3(0, 1, 10);
+		ThrowObject hit = ((GameObject)UnityEngine.Object.Instantiate(prefab, from, Quaternion.identity)).GetComponent<ThrowObject>();
+		hit.DMG = 10;
+		ThrowObject shot = ((GameObject)UnityEngine.Object.Instantiate(prefab, from, Quaternion.identity)).GetComponent<ThrowObject>();
+		shot.DMG = 10;
+		Host.Wait(0.1f);
+		shot.Shot(1);
+		Host.Wait(hit.FlightTime + 0.2f);
+		Assert.Equal(90f, gc.playercontroller.HP);
+		Assert.Null(Find<ThrowObject>());
 	}
 
 	[Fact]
