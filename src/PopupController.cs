@@ -145,10 +145,12 @@ public class PopupController : MonoBehaviour
 		Open(Popup, onYes, onNo);
 	}
 
+	/// <summary>
+	/// A panel opened over another leaves it shown (the rating prompt and a level-up on the same
+	/// menu visit both stay); the buttons and the back key act on the newest.
+	/// </summary>
 	private void Open(GameObject panel, Action onYes, Action onNo)
 	{
-		if(current != null)
-			current.SetActive(false);
 		current = panel;
 		yes = onYes;
 		no = onNo;
