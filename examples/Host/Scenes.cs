@@ -245,7 +245,7 @@ public static class Scenes
 			else if (t == typeof(Texture2D)) n = new Texture2D();
 			else if (t == typeof(AudioClip)) n = new AudioClip();
 			else if (t == typeof(AnimationCurve)) n = new AnimationCurve();
-			else if (t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
+			else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
 				n = Activator.CreateInstance(t);
 			if (n != null)
 				f.SetValue(c, n);
