@@ -1,14 +1,8 @@
 /// <summary>
-/// One attack variant of an enemy, as the single-attack fields of EnemyController hold it.
+/// One attack variant of an enemy (the element of EnemyController.atackAnim); nothing reads its
+/// values, so it holds none.
 /// </summary>
 [System.Serializable]
 public class AtackAnim
 {
-	public string AttackAnim;
-
-	public float AnimAttackScale = 1;
-
-	public float AttackOffset;
-
-	public float AttackTime;
 }

@@ -17,22 +17,26 @@ public class GameplayMissionStatus : MonoBehaviour
 	public TextMesh Kills;
 	public TextMesh Headshots;
 
-	/// <summary>
-	/// A won mission can be shared once (SharePopup clears canShare when the share pays).
-	/// </summary>
 	public void Win()
 	{
-		CanExitToMenu = false;
-		SharePopup.canShare = true;
-		WinTitle.SetActive(true);
-		LoseTitle.SetActive(false);
+		SetTitle(true);
 	}
 
 	public void Lose()
 	{
+		SetTitle(false);
+	}
+
+	/// <summary>
+	/// Only a won mission can be shared, once (SharePopup clears canShare when the share pays); a
+	/// loss also drops a share left over from an earlier win.
+	/// </summary>
+	void SetTitle(bool won)
+	{
 		CanExitToMenu = false;
-		WinTitle.SetActive(false);
-		LoseTitle.SetActive(true);
+		SharePopup.canShare = won;
+		WinTitle.SetActive(won);
+		LoseTitle.SetActive(!won);
 	}
 
 	public void StartShow()

@@ -13,8 +13,6 @@ public class GunData : MonoBehaviour
 
 	private static TextAsset tsv = null;
 
-	public const int GunsCount = 15;
-
 	private static void Initialize()
 	{
 		if (!Init)

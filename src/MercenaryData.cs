@@ -45,11 +45,6 @@ public class MercenaryData : MonoBehaviour
 		return Number(id, column) + upgrade * Number(id, column + 1);
 	}
 
-	public static string GetName(int id)
-	{
-		return Cell(id, 1);
-	}
-
 	public static int GetMercenaryLevelLock(int id)
 	{
 		return Number(id, 2);

@@ -61,9 +61,9 @@ public class MissionData : MonoBehaviour
 		}
 	}
 
-	public static GameModeEnum GameModeToRun { get; set; }
+	public static GameModeEnum GameModeToRun { get; private set; }
 
-	public static GameDifficultyEnum GameDifficultyToRun { get; set; }
+	public static GameDifficultyEnum GameDifficultyToRun { get; private set; }
 
 	/// <summary>
 	/// The table mission that stands for a mission number: itself for 1..90, the random mission

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// Menu and in-game popups: buy confirmations, "not enough" offers, info, exit, rating, level-up and
@@ -26,18 +27,24 @@ public class PopupController : MonoBehaviour
 	public GameObject SuggestionPopup;
 	public SpriteRenderer SuggestionSprite;
 
-	private GameObject current;
-	private Action yes, no;
+	private class Shown
+	{
+		public GameObject panel;
+		public Action yes, no;
+	}
+
+	// The open panels, newest last.
+	private List<Shown> shown = new List<Shown>();
 
 	void Update()
 	{
-		// A panel closed by its own button (LevelUP, AppRater) hands the back key back.
-		if(current != null && !current.activeSelf)
-		{
-			current = null;
-			if(Global.BackAction == (Action)Button2)
-				Global.BackAction = null;
-		}
+		// A panel closed by its own button (LevelUP, AppRater) leaves the list. The back key
+		// answers the newest panel left (the menu clears it after each use), or is handed back.
+		shown.RemoveAll(s => !s.panel.activeSelf);
+		if(shown.Count > 0 && Global.BackAction == null)
+			Global.BackAction = Button2;
+		else if(shown.Count == 0 && Global.BackAction == (Action)Button2)
+			Global.BackAction = null;
 	}
 
 	public void ShowBuyItemNormalPopup(int cost, Action onYes, Action onNo, string text)
@@ -111,12 +118,12 @@ public class PopupController : MonoBehaviour
 
 	public void Button1()
 	{
-		Close(yes);
+		Close(true);
 	}
 
 	public void Button2()
 	{
-		Close(no);
+		Close(false);
 	}
 
 	private void ShowCost(int cost, bool gold, Action onYes, Action onNo, string text, string button1, string button2)
@@ -147,30 +154,30 @@ public class PopupController : MonoBehaviour
 
 	/// <summary>
 	/// A panel opened over another leaves it shown (the rating prompt and a level-up on the same
-	/// menu visit both stay); the buttons and the back key act on the newest.
+	/// menu visit both stay); the buttons and the back key act on the newest, then on the one
+	/// below. A panel shown again drops its older content.
 	/// </summary>
 	private void Open(GameObject panel, Action onYes, Action onNo)
 	{
-		current = panel;
-		yes = onYes;
-		no = onNo;
+		shown.RemoveAll(s => s.panel == panel);
+		shown.Add(new Shown { panel = panel, yes = onYes, no = onNo });
 		panel.SetActive(true);
 		Global.BackAction = Button2;
 	}
 
 	/// <summary>
-	/// The popup is closed and the back key cleared before the action runs, so an action may open
+	/// The popup is closed and the back key set before the action runs, so an action may open
 	/// another popup or set its own back action.
 	/// </summary>
-	private void Close(Action action)
+	private void Close(bool yes)
 	{
-		if(current == null)
+		if(shown.Count == 0)
 			return;
-		current.SetActive(false);
-		current = null;
-		yes = null;
-		no = null;
-		Global.BackAction = null;
+		Shown s = shown[shown.Count - 1];
+		shown.Remove(s);
+		s.panel.SetActive(false);
+		Global.BackAction = shown.Count > 0 ? Button2 : (Action)null;
+		Action action = yes ? s.yes : s.no;
 		if(action != null)
 			action();
 	}

@@ -29,12 +29,7 @@ public class WaveManagerv2 : MonoBehaviour
 
 	void OnEnable()
 	{
-		StartCoroutine("Waves");
-	}
-
-	void OnDisable()
-	{
-		StopCoroutine("Waves");
+		StartCoroutine(Waves());
 	}
 
 	IEnumerator Waves()

@@ -41,5 +41,7 @@ public static class Program
 				default: Console.WriteLine("unknown command " + w[0]); break;
 			}
 		}
+		// Unity saves the preferences when the game quits.
+		PlayerPrefs.Save();
 	}
 }

@@ -8,16 +8,14 @@ using UnityEngine;
 /// <summary>An item of the store's inventory.</summary>
 public class PurchasableItem
 {
-	public string Id { get; private set; }
 	public string description { get; private set; }
 	/// <summary>Null: the price comes from a store, and none is reached.</summary>
 	public string localizedPriceString { get { return null; } }
 	internal readonly string currency;
 	internal readonly decimal amount;
 
-	internal PurchasableItem(string id, string currency, decimal amount, string description)
+	internal PurchasableItem(string currency, decimal amount, string description)
 	{
-		Id = id;
 		this.currency = currency;
 		this.amount = amount;
 		this.description = description;
@@ -39,7 +37,7 @@ public static class Unibiller
 
 	static void Add(string id, string currency, decimal amount, string description)
 	{
-		items[id] = new PurchasableItem(id, currency, amount, description);
+		items[id] = new PurchasableItem(currency, amount, description);
 	}
 
 	/// <summary>Raised when the store reports a paid purchase; never by the stand-in's own calls.</summary>

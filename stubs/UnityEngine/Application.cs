@@ -12,8 +12,6 @@ namespace UnityEngine {
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
 		/// <summary>Settable so that a host or test can go offline.</summary>
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-		/// <summary>OpenURL opens nothing; it records the address here.</summary>
-		public static string lastOpenedURL { get; private set; }
 		/// <summary>Quit only sets this; the host decides what to do.</summary>
 		public static bool quitRequested { get; private set; }
 
@@ -35,9 +33,10 @@ namespace UnityEngine {
 			Engine.loadingFrame = Engine.frame;
 			return Engine.loading;
 		}
-		public static void OpenURL(string url) { lastOpenedURL = url; }
+		/// <summary>Opens nothing.</summary>
+		public static void OpenURL(string url) { }
 		public static void Quit() { quitRequested = true; }
-		internal static void Reset() { loadedLevelName = ""; lastOpenedURL = null; quitRequested = false; }
+		internal static void Reset() { loadedLevelName = ""; quitRequested = false; }
 	}
 
 	/// <summary>Values by key, written by Save to PlayerPrefs.txt in Folder (one "key TAB type TAB value" a line).</summary>

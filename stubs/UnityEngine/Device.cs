@@ -26,7 +26,6 @@ namespace UnityEngine {
 	/// <summary>Writes to standard error.</summary>
 	public static class Debug {
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 }
