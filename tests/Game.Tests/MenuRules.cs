@@ -366,6 +366,8 @@ public class MenuRules : Game
 		Assert.Equal(4500m + 1000, Silver);
 	}
 
+	// The rating prompt of the second game stays under a level-up: the back key closes the
+	// level-up, then the prompt, and only then would ask to exit.
 	[Fact]
 	public void SecondGameAsksForARating()
 	{
@@ -373,9 +375,19 @@ public class MenuRules : Game
 		Menu();
 		Assert.False(Find<PopupController>().AppRater.activeSelf);
 		Global.LastGameStatus = LastGame.WIN;
+		Global.Lvl = 2;
 		Application.LoadLevel("Menu3.0");
 		Host.Wait(0.5f);
-		Assert.True(Find<PopupController>().AppRater.activeSelf);
+		PopupController popups = Find<PopupController>();
+		Assert.True(popups.AppRater.activeSelf && popups.levelUP.gameObject.activeSelf);
+		Host.Key("escape");
+		Host.Wait(0.2f);
+		Assert.False(popups.levelUP.gameObject.activeSelf);
+		Assert.True(popups.AppRater.activeSelf);
+		Host.Key("escape");
+		Host.Wait(0.2f);
+		Assert.False(popups.AppRater.activeSelf);
+		Assert.False(popups.Popup.activeSelf);
 	}
 
 	// After a loss, every second loss of the session suggests the gun two above the best equipped.
