@@ -205,12 +205,7 @@ public static class MenuScene
 		buy.MedkitAmount = items.MedkitAmount = Text("MedkitAmount", s.ItemsMenu);
 		buy.grenadeButton = Add<GrenadeButton>(Hidden(Obj("GrenadeButton", s.ItemsMenu)));
 		buy.medkitButton = Add<MedkitButton>(Hidden(Obj("MedkitButton", s.ItemsMenu)));
-		Tap<Buy1Grenade>("Buy1Grenade", s.ItemsMenu);
-		Tap<Buy3Grenade>("Buy3Grenade", s.ItemsMenu);
-		Tap<Buy10Grenade>("Buy10Grenade", s.ItemsMenu);
-		Tap<Buy1Medkit>("Buy1Medkit", s.ItemsMenu);
-		Tap<Buy3Medkit>("Buy3Medkit", s.ItemsMenu);
-		Tap<Buy10Medkit>("Buy10Medkit", s.ItemsMenu);
+		ItemButtons(s.ItemsMenu);
 		Tap<FreeGoldButton>("FreeGoldButton", s.RightBook);
 		Tap<WatchVideo>("WatchVideo", s.RightBook).shineAdColony = Add<ShineAdColony>("Shine", s.RightBook);
 		s.FirstPurchaseBonus = Tap<ShopFirstPurchaseBonus>("FirstPurchaseBonus", s.gameObject).gameObject;

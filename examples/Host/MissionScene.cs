@@ -250,12 +250,7 @@ public static class MissionScene
 		BuyItemHUDController shop = Add<BuyItemHUDController>(Hide(Obj("InGameShop", gui)));
 		gc.buyItemHUDController = shop;
 		g.InGameShop = shop.gameObject;
-		Tap<Buy1Grenade>("Buy1Grenade", shop.gameObject);
-		Tap<Buy3Grenade>("Buy3Grenade", shop.gameObject);
-		Tap<Buy10Grenade>("Buy10Grenade", shop.gameObject);
-		Tap<Buy1Medkit>("Buy1Medkit", shop.gameObject);
-		Tap<Buy3Medkit>("Buy3Medkit", shop.gameObject);
-		Tap<Buy10Medkit>("Buy10Medkit", shop.gameObject);
+		ItemButtons(shop.gameObject);
 		Tap<CloseShop>("CloseShop", shop.gameObject).Shop = shop.gameObject;
 		// The silver panel, opened when ammo can't be paid: the coin packs (real money, unpaid).
 		BuySilverHUDcontroller silver = Add<BuySilverHUDcontroller>(Hide(Obj("BuySilverHUD", gui)));

@@ -166,6 +166,17 @@ public static class Scenes
 		return b.gameObject;
 	}
 
+	/// <summary>The item shop's six buy buttons (the menu's items tab and the mission's shop).</summary>
+	internal static void ItemButtons(GameObject parent)
+	{
+		Tap<Buy1Grenade>("Buy1Grenade", parent);
+		Tap<Buy3Grenade>("Buy3Grenade", parent);
+		Tap<Buy10Grenade>("Buy10Grenade", parent);
+		Tap<Buy1Medkit>("Buy1Medkit", parent);
+		Tap<Buy3Medkit>("Buy3Medkit", parent);
+		Tap<Buy10Medkit>("Buy10Medkit", parent);
+	}
+
 	/// <summary>An orthographic GUI camera (design height 768) looking along +z, with the Clicker.</summary>
 	internal static Camera GuiCamera(GameObject parent, string tag, float x, float y)
 	{
