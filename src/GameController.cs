@@ -93,6 +93,7 @@ public class GameController : MonoBehaviour
             Instantiate(TestObjs[i], Vector3.zero, this.transform.localRotation);
         }
         Global.BackAction = null;
+        inGame = false;
         HealMercenaryButton.SetActive(false);
         // A launch from Facebook skips the daily bonus, the intro and the mission, and goes
         // straight to EndGame.

@@ -438,6 +438,34 @@ public class MissionRules : Game
 		Assert.Equal((int)(MissionData.GetNormalCoinsReward(GameDifficultyEnum.Easy, 2) * 1.75f), (int)Silver);
 	}
 
+	// GameController.inGame is static: the next mission scene must not judge its mission before loading it.
+	[Fact]
+	public void ASecondMissionInTheSameLaunchRunsToItsOwnResult()
+	{
+		GameController gc = Play(1);
+		gc.TimeToSurvive = 0;
+		Host.Wait(10);
+		Tap("NavToMenu", 2);
+		Tap("PlayButton");
+		Tap("Go");
+		Tap("StartMission", 3);
+		Tap("Button");
+		Tap("SkipIntroButton", 3);
+		Assert.Equal(2, Global.MissionDone);
+		gc = Find<GameController>();
+		for (int i = 0; i < 10 && !Active("NavToMenu"); i++)
+		{
+			Host.Touch("Shoot");
+			Host.Wait(4);
+			Host.Release();
+			Host.Tap("Grenade");
+		}
+		Host.Wait(3);
+		Assert.Equal(3, Global.MissionDone);
+		Assert.True(gc.EnemyKilled >= gc.EnemyToKill && gc.EnemyToKill > 0);
+		Assert.Equal(gc.EnemyKilled.ToString(), gc.gameplayMissionStatus.Kills.text);
+	}
+
 	// BossController: hurt only while red; its death ends the mission and counts in BossKilled.
 	[Fact]
 	public void BossIsHurtOnlyWhileRedAndItsDeathWins()
