@@ -327,10 +327,11 @@ public static class MenuScene
 		OptionsController o = Add<OptionsController>("OptionsController", root);
 		o.transform.position = new Vector3(-330, 0, 0);
 		Slide(o.gameObject, -220, 0);
-		// The slider runs along the bottom band, clear of the tap grid.
+		// The slider runs along the bottom band, clear of the tap grid, in 19 steps of 20.
 		SensitivityButton s = Add<SensitivityButton>(Box(Obj("SensitivityButton", o.gameObject, 0, -350, -10), 44, 32));
-		s.MinX = -150;
-		s.MaxX = 150;
+		s.MinX = -190;
+		s.MaxX = 190;
+		s.SensitivityText = Text("SensitivityText", o.gameObject, 0, -300);
 		Btn("MusicButton", o.gameObject, o, "SwitchMusic");
 		Btn("SoundButton", o.gameObject, o, "SwitchSound");
 		return o.gameObject;

@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// Saves progress in a folder it names (the first argument, else "game-host-save" under the user's home),
 /// registers the scenes, starts the first scene and runs the commands, one a line: tap NAME,
-/// touch NAME, release, key escape, wait SECONDS, show. The end of the input ends the program.
+/// touch NAME, release, key escape, wait SECONDS, show. The end of the input or Application.Quit ends the program.
 /// </summary>
 public static class Program
 {
@@ -20,7 +20,7 @@ public static class Program
 		Scenes.Register();
 		Host.Start();
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
 		{
 			string[] w = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0 || w[0].StartsWith("#"))

@@ -256,10 +256,11 @@ public class Jobs : Game
 		Tap("OptionsButton");
 		SensitivityButton s = Find<SensitivityButton>();
 		Host.Touch("SensitivityButton");
-		Input.SetPointer(Camera.main.WorldToScreenPoint(s.transform.position) + new Vector3(100, 0, 0), true);
+		Input.SetPointer(Camera.main.WorldToScreenPoint(s.transform.position) + new Vector3(1000, 0, 0), true);
 		Engine.Step(Host.Frame);
 		Host.Release();
-		Assert.True(Global.Sensitivity > 3);
+		Assert.Equal(19, Global.Sensitivity);
+		Assert.Equal("20", s.SensitivityText.text);
 		GameObject music = new GameObject("Music");
 		AudioSource audio = music.AddComponent<AudioSource>();
 		music.AddComponent<SoundAudioSource>().Music = true;
