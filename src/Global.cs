@@ -417,10 +417,11 @@ public class Global : MonoBehaviour {
 
 	public static void Init()
 	{
-		// Starting currency is credited only once, guarded by the FirstRun flag.
+		// Starting currency and the pistol are given only once, guarded by the FirstRun flag.
 		if (PlayerPrefs.GetInt ("FirstRun", 0) != 1) {
 			PlayerPrefs.SetInt ("FirstRun", 1);
 			PlayerPrefs.Save();
+			GunData.GunBuy(1);
 			Unibiller.CreditBalance (CurrencyEnum.NormalCoins.ToString (), 4500 );
 			Unibiller.CreditBalance (CurrencyEnum.GoldCoins.ToString (), 10);
 		}

@@ -123,10 +123,13 @@ public class GunData : MonoBehaviour
 		return PlayerPrefs.GetInt("GunBought" + id.ToString(), id == 1 ? 1 : 0) == 1;
 	}
 
+	/// <summary>
+	/// Owning gun id completes weapon achievement id ("Unlock the ...").
+	/// </summary>
 	public static void GunBuy(int id)
 	{
 		PlayerPrefs.SetInt("GunBought" + id.ToString(), 1);
-		PlayerPrefs.Save();
+		AchievementData.SetAchievementCompleteProgress(id, 100);
 	}
 
 	public static int GetGunUpgradeLv(int id)

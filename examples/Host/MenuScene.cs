@@ -225,7 +225,9 @@ public static class MenuScene
 		tab.profilEnum = ProfilEnum.ACHIEVEMENTS;
 		p.AchievementsIco = tab.gameObject;
 		Home(p, p.Profil = Obj("Profil", p.RightBook));
+		// Left inactive like the scene's second page, so its lists build their rows when first opened.
 		p.Achievements = Obj("Achievements", p.RightBook);
+		p.Achievements.SetActive(false);
 		AchievementsController a = Add<AchievementsController>("AchievementsController", p.Achievements);
 		GameObject item = Prefab("AchievementItem");
 		Box(item, 240, 110);

@@ -224,16 +224,29 @@ public class Jobs : Game
 	public void J12_FinishedAchievementPaysItsReward()
 	{
 		Global.ZombieKilledTotal = 60;
-		Menu();
+		Menu(2);
+		Tap("WeaponButton");
+		Tap("Gun2");
+		Tap("UnlockButton");
+		Tap("Yes");
+		decimal silver = Silver;
+		Tap("BackButton");
 		Tap("ProfilButton");
 		Tap("AchievementsIco");
 		Tap("KillsButton");
 		Tap("RewardButton");
 		Assert.True(AchievementData.AchievementRewardTaken(16));
-		Assert.Equal(4500m + AchievementData.GetAchievementREWARD(16), Silver);
+		Assert.Equal(silver + AchievementData.GetAchievementREWARD(16), Silver);
 		Tap("RewardButton");
 		Assert.True(AchievementData.AchievementRewardTaken(17));
-		Assert.Equal(4500m + AchievementData.GetAchievementREWARD(16) + AchievementData.GetAchievementREWARD(17), Silver);
+		silver += AchievementData.GetAchievementREWARD(16) + AchievementData.GetAchievementREWARD(17);
+		// Weapons tab: the first run's pistol (id 1), then the bought revolver (id 2), each paid once.
+		Tap("WeaponsButton");
+		Tap("RewardButton");
+		Tap("RewardButton");
+		Assert.True(AchievementData.AchievementRewardTaken(2));
+		Assert.False(Host.Tap("RewardButton"));
+		Assert.Equal(silver + AchievementData.GetAchievementREWARD(1) + AchievementData.GetAchievementREWARD(2), Silver);
 	}
 
 	[Fact]
