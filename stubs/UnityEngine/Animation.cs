@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: animation, sound and bodies only hold state here.
+// Stands in for the Unity engine: animation and sound only hold state here; bodies fall (Engine.Step).
 namespace UnityEngine {
 	/// <summary>Play records the state; nothing moves.</summary>
 	public class Animator : Behaviour {
@@ -21,7 +21,7 @@ namespace UnityEngine {
 		public void Stop() { isPlaying = false; }
 	}
 
-	/// <summary>Holds its values; the stand-in simulates no physics.</summary>
+	/// <summary>Falls under gravity, slowed by drag, onto the collider below it (Engine.Step).</summary>
 	public class Rigidbody : Component {
 		public Vector3 velocity;
 		public float drag, angularDrag = 0.05f;

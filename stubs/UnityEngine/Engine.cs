@@ -65,6 +65,7 @@ namespace UnityEngine {
 			Time.now += Time.deltaTime;
 			Input.NextFrame();
 			foreach (MonoBehaviour b in Scripts()) if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
+			foreach (GameObject g in objects) if (g.activeInHierarchy) foreach (Component c in g.components) if (c is Rigidbody r) Fall(r);
 			Mouse();
 			foreach (MonoBehaviour b in Scripts()) if (b.started && Runs(b)) Send(b, "Update");
 			foreach (Pending i in invokes.ToArray()) {
@@ -114,6 +115,18 @@ namespace UnityEngine {
 			return list;
 		}
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.on && b.awoken && b.go.activeInHierarchy; }
+
+		/// <summary>Gravity, then drag (velocity times 1 - drag * deltaTime); a body that would pass the
+		/// collider below it rests on it (position on the hit, velocity zero). The ray starts just above
+		/// the position, inside the body's own collider, so it misses that one.</summary>
+		static void Fall(Rigidbody r) {
+			float dt = Time.deltaTime;
+			Vector3 v = (r.velocity + Vector3.down * (9.81f * dt)) * Math.Max(0, 1 - r.drag * dt), p = r.transform.position;
+			if (v.y < 0 && Physics.Raycast(new Ray(p + Vector3.up * 0.01f, Vector3.down), out RaycastHit hit, 0.01f - v.y * dt)) { p = hit.point; v = Vector3.zero; }
+			else p += v * dt;
+			r.transform.position = p;
+			r.velocity = v;
+		}
 
 		/// <summary>OnMouseDown/Drag/Up for the collider under the mouse, seen from the deepest camera first.</summary>
 		static void Mouse() {

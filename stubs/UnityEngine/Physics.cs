@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: raycasts against box and sphere colliders; no simulation.
+// Stands in for the Unity engine: raycasts against box and sphere colliders; Engine.Step lets bodies fall onto them.
 using System;
 
 namespace UnityEngine {

@@ -357,8 +357,11 @@ public class MissionRules : Game
 	{
 		GameController gc = Mission(1);
 		gc.playercontroller.HP = 100000;
-		Host.Wait(25);
+		// Dropped from y 20 at about 21 s, it lands on the ground (top at y 0) near 26 s and stays 5 s.
+		Host.Wait(28);
 		Crate box = Find<ParachuteController>().GetComponent<Crate>();
+		Assert.Equal(Vector3.zero, box.GetComponent<Rigidbody>().velocity);
+		Assert.Equal(0, box.transform.position.y, 3);
 		Assert.Equal(ItemEnum.GRANADE, box.itemEnum);
 		box.Shot(1);
 		Assert.Equal(5 + box.Reward, Global.Grenade);
