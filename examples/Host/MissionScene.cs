@@ -7,13 +7,15 @@ using static Scenes;
 
 /// <summary>
 /// A mission: the level (ground, railroad, player, spawn points, crates, barrels, the supply
-/// plane) far to the side, and the HUD with its camera at the origin, so GUI rays never reach
-/// the level. Touch areas that PlayerController measures by distance (fire, reload, grenade,
-/// medkit, buy ammo, skip overheat) sit in the bottom band, clear of the tap grid and of each other.
+/// plane) far behind the HUD's camera at the origin, so GUI rays never reach the level. As
+/// EnemyController's zig-zag walk (WalkZ) expects, the spawn points lie near x = 0 and enemies walk
+/// along +z to the player, who looks back along -z. Touch areas that PlayerController measures by
+/// distance (fire, reload, grenade, medkit, buy ammo, skip overheat) sit in the bottom band, clear
+/// of the tap grid and of each other.
 /// </summary>
 public static class MissionScene
 {
-	const float X = 10000;
+	const float Z = -10000;
 
 	/// <summary>The scenes the mission table names (column SCENE of Data/MISSIONS).</summary>
 	public static IEnumerable<string> Names()
@@ -37,7 +39,7 @@ public static class MissionScene
 		Camera guiCam = GuiCamera(gui, null, 0, 0);
 		GameController gc = Add<GameController>("GameController", gui);
 		Sound("Music", gui, true);
-		GameObject level = Root("Level", X);
+		GameObject level = Root("Level", 0, 0, Z);
 		Level(level, gc);
 		Hud(gui, gc, guiCam);
 		End();
@@ -52,8 +54,8 @@ public static class MissionScene
 
 	static void Level(GameObject level, GameController gc)
 	{
-		Box(Tagged("Ground", "Ground", level, 0, -0.5f, 20), 200, 1, 200);
-		Box(Tagged("Railroad", "Railroad", level, 0, -0.45f, 80), 200, 1, 4);
+		Box(Tagged("Ground", "Ground", level, 0, -0.5f, -20), 200, 1, 200);
+		Box(Tagged("Railroad", "Railroad", level, 0, -0.45f, -80), 200, 1, 4);
 
 		PlayerController player = Add<PlayerController>(Tagged("Player", "Player", level, 0, 0, 0));
 		gc.playercontroller = player;
@@ -70,26 +72,23 @@ public static class MissionScene
 			return g;
 		});
 		player.HeartAudio = Sounds(player.gameObject, "HeartAudio", 2);
+		// Turned after its children are made, as a new child keeps its world rotation.
+		player.transform.rotation = Quaternion.Euler(0, 180, 0);
 
 		WaveManagerv2 waves = Add<WaveManagerv2>("WaveManager", level);
 		waves.gameObject.SetActive(false);
-		waves.SpawnPoints = Many(3, i =>
-		{
-			GameObject p = Obj("SpawnPoint" + (i + 1), level, -6 + 6 * i, 0, 30);
-			p.transform.rotation = Quaternion.Euler(0, 180, 0);
-			return p;
-		});
+		waves.SpawnPoints = Many(3, i => Obj("SpawnPoint" + (i + 1), level, -6 + 6 * i, 0, -30));
 		GameObject thrown = Prefab("ThrowObject");
 		Add<ThrowObject>(Box(thrown, 0.5f, 0.5f, 0.5f));
 		waves.Enemys = Many(9, i => Enemy((EnemysNormalType)i, thrown));
-		gc.MerceneryPlaceHolder = Obj("MerceneryPlaceHolder", level, 2, 0, 1);
+		gc.MerceneryPlaceHolder = Obj("MerceneryPlaceHolder", level, 2, 0, -1);
 		gc.Mercerys = Many(5, i =>
 		{
 			GameObject m = Prefab("Mercenary" + (i + 1));
 			Add<MercenaryAIController>(Box(m, 1, 1.8f, 1));
 			return m;
 		});
-		gc.BossSpawnPlaceHolder = Obj("BossSpawnPlaceHolder", level, 0, 0, 30);
+		gc.BossSpawnPlaceHolder = Obj("BossSpawnPlaceHolder", level, 0, 0, -30);
 		gc.Bosses = Many(2, i =>
 		{
 			GameObject b = Prefab("Boss" + (i + 1));
@@ -110,7 +109,7 @@ public static class MissionScene
 		rt.textMesh = rewardText.AddComponent<TextMesh>();
 		rt.spriteRenderer = rewardText.AddComponent<SpriteRenderer>();
 		CrateController crates = Add<CrateController>("CrateController", level);
-		crates.CratePlaceHolders = Obj("CratePlaceHolder", level, 3, 0, 12);
+		crates.CratePlaceHolders = Obj("CratePlaceHolder", level, 3, 0, -12);
 		crates.CratePrefab = Crate("Crate", rewardText);
 		crates.supplys = new[]
 		{
@@ -120,12 +119,12 @@ public static class MissionScene
 			new Supply { itemEnum = ItemEnum.MEDKIT, Amount = 1, probability = 2 },
 		};
 		BarrelController barrels = Add<BarrelController>("BarrelController", level);
-		barrels.BarrelPlaceHolders = Many(3, i => Obj("BarrelPlaceHolder" + (i + 1), level, -4 + 4 * i, 0, 15));
+		barrels.BarrelPlaceHolders = Many(3, i => Obj("BarrelPlaceHolder" + (i + 1), level, -4 + 4 * i, 0, -15));
 		barrels.BarrelPrefabPetrol = Barrel("BarrelPetrol");
 		barrels.BarrelPrefabAcid = Barrel("BarrelAcid");
 
-		Plane plane = Add<Plane>("Plane", level, -40, 20, 20);
-		plane.Points = Many(3, i => new PointsToPlane { Point = Obj("PlanePoint" + (i + 1), level, -10 + 20 * i, 20, 20), TimeToPoint = 3, DropBox = i == 1 });
+		Plane plane = Add<Plane>("Plane", level, -40, 20, -20);
+		plane.Points = Many(3, i => new PointsToPlane { Point = Obj("PlanePoint" + (i + 1), level, -10 + 20 * i, 20, -20), TimeToPoint = 3, DropBox = i == 1 });
 		GameObject box = Crate("SupplyBox", rewardText);
 		Crate boxCrate = box.GetComponent<Crate>();
 		boxCrate.itemEnum = ItemEnum.GRANADE;

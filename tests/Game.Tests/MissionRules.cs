@@ -192,7 +192,7 @@ public class MissionRules : Game
 		e.ARMOR = 50;
 		e.HP = e.MAXHP = 1000;
 		Transform cam = gc.playercontroller.PlayerCamera.transform;
-		e.transform.position = new Vector3(cam.position.x, 0, cam.position.z + 8);
+		e.transform.position = new Vector3(cam.position.x, 0, cam.position.z - 8);
 		return e;
 	}
 
@@ -365,6 +365,7 @@ public class MissionRules : Game
 	}
 
 	// WaveManagerv2: a wave of the mission's wave size, drawn from its enemy ids; the next one after the last dies.
+	// Every enemy, the zig-zagging Infantry too, walks up to the player and attacks.
 	[Fact]
 	public void WavesOfTheMissionsEnemiesComeOneAfterTheOther()
 	{
@@ -376,6 +377,9 @@ public class MissionRules : Game
 		Assert.Equal(size, gc.wavemanager.EnemyOnMap);
 		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
 			Assert.Contains((int)e.enemysNormalType * 5 + (int)e.EnemyColor + 1, MissionData.GetMissionEnemys(3));
+		Host.Wait(12);
+		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
+			Assert.Equal(EnemyAI.Atack, e.AI);
 		gc.playercontroller.FreeGrenade();
 		Host.Wait(3.5f);
 		Assert.Equal(0, gc.wavemanager.EnemyOnMap);
