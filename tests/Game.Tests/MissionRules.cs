@@ -443,18 +443,30 @@ public class MissionRules : Game
 	}
 
 	// BossController: hurt only while red; its death ends the mission and counts in BossKilled.
+	// A mission-5 player kills it with the pistol fired while it is red, grenades on the zombies
+	// and medkits when low.
 	[Fact]
 	public void BossIsHurtOnlyWhileRedAndItsDeathWins()
 	{
 		DailyRewardController.GetReward();
+		PlayerPrefs.SetInt("GrenadeHint", 1);
 		GameController gc = Mission(5);
 		BossController boss = gc.BossToKill;
+		PlayerController p = gc.playercontroller;
 		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
 		boss.Hit(100);
 		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
-		for (int i = 0; i < 300 && !boss.Red; i++)
-			Engine.Step(Host.Frame);
-		boss.Hit(boss.HP);
+		for (int i = 0; i < 200 && boss.HP > 0; i++)
+		{
+			if (p.HP < 40 && Global.Medkit > 0)
+				Host.Tap("Medkit");
+			else if (!boss.Red && gc.wavemanager.EnemyOnMap > 1 && Global.Grenade > 0)
+				Host.Tap("Grenade");
+			if (boss.Red)
+				Host.Touch("Shoot");
+			Host.Wait(0.5f);
+			Host.Release();
+		}
 		Host.Wait(2.5f);
 		Assert.Equal(1, Global.BossKilled);
 		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
