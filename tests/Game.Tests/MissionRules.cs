@@ -192,7 +192,7 @@ public class MissionRules : Game
 		e.ARMOR = 50;
 		e.HP = e.MAXHP = 1000;
 		Transform cam = gc.playercontroller.PlayerCamera.transform;
-		e.transform.position = new Vector3(cam.position.x, 0, cam.position.z + 8);
+		e.transform.position = new Vector3(cam.position.x, 0, cam.position.z - 8);
 		return e;
 	}
 
@@ -368,6 +368,7 @@ public class MissionRules : Game
 	}
 
 	// WaveManagerv2: a wave of the mission's wave size, drawn from its enemy ids; the next one after the last dies.
+	// Every enemy, the zig-zagging Infantry too, walks up to the player and attacks.
 	[Fact]
 	public void WavesOfTheMissionsEnemiesComeOneAfterTheOther()
 	{
@@ -379,6 +380,9 @@ public class MissionRules : Game
 		Assert.Equal(size, gc.wavemanager.EnemyOnMap);
 		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
 			Assert.Contains((int)e.enemysNormalType * 5 + (int)e.EnemyColor + 1, MissionData.GetMissionEnemys(3));
+		Host.Wait(12);
+		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
+			Assert.Equal(EnemyAI.Atack, e.AI);
 		gc.playercontroller.FreeGrenade();
 		Host.Wait(3.5f);
 		Assert.Equal(0, gc.wavemanager.EnemyOnMap);
@@ -470,18 +474,30 @@ public class MissionRules : Game
 	}
 
 	// BossController: hurt only while red; its death ends the mission and counts in BossKilled.
+	// A mission-5 player kills it with the pistol fired while it is red, grenades on the zombies
+	// and medkits when low.
 	[Fact]
 	public void BossIsHurtOnlyWhileRedAndItsDeathWins()
 	{
 		DailyRewardController.GetReward();
+		PlayerPrefs.SetInt("GrenadeHint", 1);
 		GameController gc = Mission(5);
 		BossController boss = gc.BossToKill;
+		PlayerController p = gc.playercontroller;
 		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
 		boss.Hit(100);
 		Assert.Equal(BossMissionsData.GetBossHP(5), boss.HP);
-		for (int i = 0; i < 300 && !boss.Red; i++)
-			Engine.Step(Host.Frame);
-		boss.Hit(boss.HP);
+		for (int i = 0; i < 200 && boss.HP > 0; i++)
+		{
+			if (p.HP < 40 && Global.Medkit > 0)
+				Host.Tap("Medkit");
+			else if (!boss.Red && gc.wavemanager.EnemyOnMap > 1 && Global.Grenade > 0)
+				Host.Tap("Grenade");
+			if (boss.Red)
+				Host.Touch("Shoot");
+			Host.Wait(0.5f);
+			Host.Release();
+		}
 		Host.Wait(2.5f);
 		Assert.Equal(1, Global.BossKilled);
 		Assert.Equal(LastGame.WIN, Global.LastGameStatus);
