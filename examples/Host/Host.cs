@@ -123,7 +123,7 @@ public static class Host
 		foreach (Camera cam in Object.FindObjectsOfType<Camera>())
 		{
 			Vector3 s = cam.WorldToScreenPoint(p);
-			if (cam.enabled && (s.z > 0 || cam.orthographic) && s.x >= 0 && s.y >= 0 && s.x <= Screen.width && s.y <= Screen.height)
+			if (cam.enabled && s.z > 0 && s.x >= 0 && s.y >= 0 && s.x <= Screen.width && s.y <= Screen.height)
 				return true;
 		}
 		return false;

@@ -10,7 +10,7 @@ public class Jobs : Game
 	{
 		Host.Start();
 		Assert.Equal("Intro_level1", Application.loadedLevelName);
-		Assert.StartsWith("Loading", Find<Loader>().Loading.text);
+		Assert.Contains("Loader/Loading: Loading", Host.Show());
 		Host.Wait(10);
 		Assert.Equal("Menu3.0", Application.loadedLevelName);
 		Assert.Null(Find<Loader>());
