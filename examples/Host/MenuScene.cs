@@ -49,14 +49,8 @@ public static class MenuScene
 		menu.OptionsController = Options(root);
 
 		menu.levels = Many(20, i => new Levels());
-		menu.TutorialPages = Many(14, i => Hidden(Obj("TutorialPage" + i, root)));
+		menu.TutorialPages = Many(14, i => Hide(Obj("TutorialPage" + i, root)));
 		End();
-	}
-
-	static GameObject Hidden(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
 	}
 
 	/// <summary>A pane's book, built at its shown place and moved to its hidden place at the end.</summary>
@@ -70,16 +64,16 @@ public static class MenuScene
 	static void Popups(GameObject root)
 	{
 		PopupController p = Add<PopupController>("PopupController", root);
-		Home(p, p.Popup = Hidden(Obj("Popup", root)));
+		Home(p, p.Popup = Hide(Obj("Popup", root)));
 		Tap<Button1>("Yes", p.Popup);
 		p.No = Tap<Button2>("No", p.Popup).gameObject;
-		p.AppRater = Hidden(Obj("AppRater", root));
+		p.AppRater = Hide(Obj("AppRater", root));
 		Tap<RateAppButton>("RateAppButton", p.AppRater);
 		Tap<Button2>("Later", p.AppRater);
-		p.levelUP = Add<LevelUP>(Hidden(Obj("LevelUP", root)));
+		p.levelUP = Add<LevelUP>(Hide(Obj("LevelUP", root)));
 		Btn("ChcekIt", p.levelUP.gameObject, p.levelUP, "ChcekIt");
 		Btn("Close", p.levelUP.gameObject, p.levelUP, "Close");
-		p.SuggestionPopup = Hidden(Obj("SuggestionPopup", root));
+		p.SuggestionPopup = Hide(Obj("SuggestionPopup", root));
 		Tap<Button1>("SuggestionGo", p.SuggestionPopup);
 		Tap<Button2>("SuggestionCancel", p.SuggestionPopup);
 	}
@@ -140,7 +134,7 @@ public static class MenuScene
 		w.UnlockButton = Btn("UnlockButton", w.RightBook, w, "UnlockWeapon");
 		w.UnlockGoldButton = Btn("UnlockGoldButton", w.RightBook, w, "UnlockGoldWeapon");
 		w.coolDownWeaponButton = Tap<CoolDownWeaponButton>("CoolDownWeaponButton", w.RightBook);
-		EquipGunController eq = Add<EquipGunController>(Hidden(Obj("EquipGunController", root)));
+		EquipGunController eq = Add<EquipGunController>(Hide(Obj("EquipGunController", root)));
 		Btn("EquipPrimary", eq.gameObject, eq, "EquipPrimary");
 		Btn("EquipSecondary", eq.gameObject, eq, "EquipSecondary");
 		return w.gameObject;
@@ -166,8 +160,8 @@ public static class MenuScene
 		m.ButtonGoldUnlock = Btn("ButtonGoldUnlock", m.RightBook, m, "GoldUnlockMercenary");
 		m.mercenaryDesc = Add<MecenaryDesc>("MecenaryDesc", m.RightBook);
 		m.mercenaryDesc.Stars = Many(5, i => Obj("Star" + (i + 1), m.mercenaryDesc.gameObject));
-		m.EqMerc = Hidden(Obj("EqMerc", m.RightBook));
-		m.Model = Hidden(Obj("Model", m.gameObject));
+		m.EqMerc = Hide(Obj("EqMerc", m.RightBook));
+		m.Model = Hide(Obj("Model", m.gameObject));
 		m.Models = Many(5, i => Obj("Model" + (i + 1), m.Model));
 		return m.gameObject;
 	}
@@ -181,14 +175,14 @@ public static class MenuScene
 		s.BankIco = ShopTab("BankIco", s.LeftBook, ShopEnum.BANK);
 		s.BoostIco = ShopTab("BoostIco", s.LeftBook, ShopEnum.BOOSTS);
 		s.ItemIco = ShopTab("ItemIco", s.LeftBook, ShopEnum.ITEMS);
-		s.BankMenu = Hidden(Obj("BankMenu", s.RightBook));
+		s.BankMenu = Hide(Obj("BankMenu", s.RightBook));
 		s.bankItemsController = Add<BankItemsController>("BankItemsController", s.BankMenu, 200, 0);
 		int[] packs = { 75, 450, 1400, 4000, 7200, 37500, 225000 };
 		s.bankItemsController.BankObjects = Many(7, i => new BankObject { FakeCurrency = packs[i], RealCurrency = packs[i] });
 		GameObject bank = s.bankItemsController.BankItemPrefab = Prefab("BankItem");
 		Box(bank, 240, 150);
 		Add<BankItem>(bank);
-		s.BoostMenu = Hidden(Obj("BoostMenu", s.RightBook));
+		s.BoostMenu = Hide(Obj("BoostMenu", s.RightBook));
 		s.boostItemController = Add<BoostItemController>("BoostItemController", s.BoostMenu, 200, 0);
 		BoostEnum[] boosts = (BoostEnum[])Enum.GetValues(typeof(BoostEnum));
 		s.boostItemController.BoostItems = Many(boosts.Length - 1, i =>
@@ -197,14 +191,14 @@ public static class MenuScene
 			b.boost = boosts[i + 1];
 			return b;
 		});
-		s.ItemsMenu = Hidden(Obj("ItemsMenu", s.RightBook));
+		s.ItemsMenu = Hide(Obj("ItemsMenu", s.RightBook));
 		// The items tab: the in-game shop's buy buttons, their counts shown by the tab's texts.
 		ShopItemController items = s.shopItemController = Add<ShopItemController>("ShopItemController", s.ItemsMenu);
 		BuyItemHUDController buy = Add<BuyItemHUDController>(s.ItemsMenu);
 		buy.GrenadeAmount = items.GrenadeAmount = Text("GrenadeAmount", s.ItemsMenu);
 		buy.MedkitAmount = items.MedkitAmount = Text("MedkitAmount", s.ItemsMenu);
-		buy.grenadeButton = Add<GrenadeButton>(Hidden(Obj("GrenadeButton", s.ItemsMenu)));
-		buy.medkitButton = Add<MedkitButton>(Hidden(Obj("MedkitButton", s.ItemsMenu)));
+		buy.grenadeButton = Add<GrenadeButton>(Hide(Obj("GrenadeButton", s.ItemsMenu)));
+		buy.medkitButton = Add<MedkitButton>(Hide(Obj("MedkitButton", s.ItemsMenu)));
 		ItemButtons(s.ItemsMenu);
 		Tap<FreeGoldButton>("FreeGoldButton", s.RightBook);
 		Tap<WatchVideo>("WatchVideo", s.RightBook).shineAdColony = Add<ShineAdColony>("Shine", s.RightBook);
@@ -226,8 +220,7 @@ public static class MenuScene
 		p.AchievementsIco = tab.gameObject;
 		Home(p, p.Profil = Obj("Profil", p.RightBook));
 		// Left inactive like the scene's second page, so its lists build their rows when first opened.
-		p.Achievements = Obj("Achievements", p.RightBook);
-		p.Achievements.SetActive(false);
+		p.Achievements = Hide(Obj("Achievements", p.RightBook));
 		AchievementsController a = Add<AchievementsController>("AchievementsController", p.Achievements);
 		GameObject item = Prefab("AchievementItem");
 		Box(item, 240, 110);
@@ -301,7 +294,7 @@ public static class MenuScene
 			return t;
 		});
 		d.dailyTask1 = rows[0]; d.dailyTask2 = rows[1]; d.dailyTask3 = rows[2];
-		d.sharePopupMenu = Add<SharePopupMenu>(Hidden(Obj("SharePopupMenu", root)));
+		d.sharePopupMenu = Add<SharePopupMenu>(Hide(Obj("SharePopupMenu", root)));
 		Btn("ShareClose", d.sharePopupMenu.gameObject, d.sharePopupMenu, "Close");
 		Tap<PostFacebookButton>("PostFacebookButton", d.sharePopupMenu.gameObject);
 		return d.gameObject;

@@ -135,12 +135,6 @@ public static class MissionScene
 		Add<DropController>("DropController", level).plane = plane;
 	}
 
-	static GameObject Hide(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
 	/// <summary>An enemy model: body collider on the root, a head collider, the parts EnemyController uses.</summary>
 	static GameObject Enemy(EnemysNormalType type, GameObject thrown)
 	{

@@ -63,6 +63,13 @@ public static class Scenes
 		return go;
 	}
 
+	/// <summary>The object, made inactive, as a scene file leaves what its scripts show later.</summary>
+	internal static GameObject Hide(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
 	/// <summary>A prefab: an inactive root that only Instantiate copies.</summary>
 	internal static GameObject Prefab(string name)
 	{
