@@ -102,6 +102,19 @@ public abstract class Game
 		return gc;
 	}
 
+	/// <summary>Rounds of 4 s on the fire area, each ended by a grenade, until the results show.</summary>
+	protected static void Fight(int rounds)
+	{
+		for (int i = 0; i < rounds && !Active("NavToMenu"); i++)
+		{
+			Host.Touch("Shoot");
+			Host.Wait(4);
+			Host.Release();
+			Host.Tap("Grenade");
+		}
+		Host.Wait(3);
+	}
+
 	/// <summary>From the menu: Play, Go, Start, the loader's button, then the intro skipped.</summary>
 	protected static GameController Play(int missionsDone, int level = 1)
 	{

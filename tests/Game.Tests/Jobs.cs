@@ -112,14 +112,7 @@ public class Jobs : Game
 	public void J06_KillModeIsWonAndPaysTheReward()
 	{
 		GameController gc = Play(0);
-		for (int i = 0; i < 8 && !Active("NavToMenu"); i++)
-		{
-			Host.Touch("Shoot");
-			Host.Wait(4);
-			Host.Release();
-			Host.Tap("Grenade");
-		}
-		Host.Wait(3);
+		Fight(8);
 		Assert.True(gc.EnemyKilled >= 10);
 		Assert.Equal(1, Global.MissionDone);
 		Assert.Equal(gc.EnemyKilled, Global.ZombieKilledTotal);

@@ -460,14 +460,7 @@ public class MissionRules : Game
 		Tap("SkipIntroButton", 3);
 		Assert.Equal(2, Global.MissionDone);
 		gc = Find<GameController>();
-		for (int i = 0; i < 10 && !Active("NavToMenu"); i++)
-		{
-			Host.Touch("Shoot");
-			Host.Wait(4);
-			Host.Release();
-			Host.Tap("Grenade");
-		}
-		Host.Wait(3);
+		Fight(10);
 		Assert.Equal(3, Global.MissionDone);
 		Assert.True(gc.EnemyKilled >= gc.EnemyToKill && gc.EnemyToKill > 0);
 		Assert.Equal(gc.EnemyKilled.ToString(), gc.gameplayMissionStatus.Kills.text);
