@@ -97,10 +97,16 @@ public class MissionArmory : MonoBehaviour, IPane
 	}
 
 	/// <summary>
-	/// Starts the mission: the loading scene's LoadingGame loads the mission scene.
+	/// Starts the mission: the loading scene's LoadingGame loads the mission scene. PlayerController
+	/// needs a gun, so with none equipped (or only a locked secondary) an info popup asks for one.
 	/// </summary>
 	public void StartMission()
 	{
+		if(GunData.GetPrimaryWeapon() == 0 && (GunData.GetSecondaryWeapon() == 0 || !GunData.SecondaryGunIsUnlocked()))
+		{
+			menuController.popupController.ShowInfoPopup("Equip a weapon first.");
+			return;
+		}
 		if(MenuController.IsTutorial)
 			MenuController.TutorialPage = 14;
 		Global.BackAction = null;

@@ -18,7 +18,9 @@ public static class MenuScene
 		GameObject root = Root("Menu");
 		GuiCamera(root, "MainCamera", 0, 0);
 		menu = Add<MenuController>(root);
-		Add<UpperBarcontroller>("UpperBar", root);
+		UpperBarcontroller bar = Add<UpperBarcontroller>("UpperBar", root);
+		bar.NormalCoins = Coins(bar, CurrencyEnum.NormalCoins);
+		bar.GoldCoins = Coins(bar, CurrencyEnum.GoldCoins);
 		Add<AdColonyManager>("AdColonyManager", root);
 		Add<TapjoySample>("TapjoySample", root);
 		Sound("Music", root, true);
@@ -48,9 +50,20 @@ public static class MenuScene
 		menu.dailyRewardController = DailyReward(root);
 		menu.OptionsController = Options(root);
 
-		menu.levels = Many(20, i => new Levels());
+		// Each level-up also gives 3 of a boost used up in missions (from POWER_UP on), in turn.
+		menu.levels = Many(20, i => new Levels { boostEnum = BoostEnum.POWER_UP + i % 5, BoostSprite = new Sprite() });
 		menu.TutorialPages = Many(14, i => Hide(Obj("TutorialPage" + i, root)));
 		End();
+	}
+
+	/// <summary>A balance text of the upper bar that keeps itself up to date after any purchase.</summary>
+	static TextMesh Coins(UpperBarcontroller bar, CurrencyEnum currency)
+	{
+		TextMesh t = Text(currency.ToString(), bar.gameObject);
+		WriteCurrency w = Add<WriteCurrency>(t.gameObject);
+		w.currency = currency;
+		w.currencytext = t;
+		return t;
 	}
 
 	/// <summary>A pane's book, built at its shown place and moved to its hidden place at the end.</summary>
@@ -291,6 +304,7 @@ public static class MenuScene
 			DailyTaskButton b = Tap<DailyTaskButton>("DailyTask" + (i + 1) + "Button", t.gameObject);
 			b.ID = i + 1;
 			t.Button = b.gameObject;
+			t.ButtonText = Text("ButtonText", t.Button);
 			return t;
 		});
 		d.dailyTask1 = rows[0]; d.dailyTask2 = rows[1]; d.dailyTask3 = rows[2];

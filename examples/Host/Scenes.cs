@@ -290,7 +290,11 @@ public static class Scenes
 		Component c = (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
 		AudioSource a = c as AudioSource;
 		if (a != null)
+		{
+			// A scene's sound effects follow the sound setting, as its music does.
 			a.clip = new AudioClip();
+			go.AddComponent<SoundAudioSource>();
+		}
 		return c;
 	}
 

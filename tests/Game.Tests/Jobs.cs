@@ -157,14 +157,17 @@ public class Jobs : Game
 		Assert.Equal(1, Global.GetBoostAmount(BoostEnum.POWER_UP));
 		Assert.Equal(3500m, Silver);
 		Tap("BankIco");
-		Host.Tap("BankItem");
-		Host.Wait(1);
+		Tap("BankItem(Clone)");
 		Assert.Equal(3500m, Silver);
 		Assert.False(Global.FirstPurchaseBonusRewarded);
 		Tap("WatchVideo");
 		Assert.StartsWith("Video is not available", Find<PopupController>().Text.text);
 		Tap("Yes");
 		Assert.Equal(10m, Gold);
+		Tap("ItemIco");
+		Tap("Buy1Grenade");
+		Tap("Yes");
+		Assert.Equal("6", Find<UpperBarcontroller>().GoldCoins.text);
 	}
 
 	[Fact]
@@ -205,12 +208,14 @@ public class Jobs : Game
 		Assert.True(Active("LevelUP"));
 		Assert.Equal(4500m + 500, Silver);
 		Assert.Equal(10m + 2, Gold);
+		Assert.Equal(3, Global.GetBoostAmount(BoostEnum.POWER_UP));
 		Tap("ChcekIt", 2);
 		Assert.Equal(2, Find<WeaponController>().IDFocus);
 		Application.LoadLevel("Menu3.0");
 		Host.Wait(0.5f);
 		Assert.False(Active("LevelUP"));
 		Assert.Equal(4500m + 500, Silver);
+		Assert.Equal(3, Global.GetBoostAmount(BoostEnum.POWER_UP));
 	}
 
 	[Fact]
@@ -267,17 +272,17 @@ public class Jobs : Game
 		Host.Release();
 		Assert.Equal(19, Global.Sensitivity);
 		Assert.Equal("20", s.SensitivityText.text);
-		GameObject music = new GameObject("Music");
-		AudioSource audio = music.AddComponent<AudioSource>();
-		music.AddComponent<SoundAudioSource>().Music = true;
-		Host.Wait(0.1f);
-		Assert.Equal(1f, audio.volume);
+		AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
+		AudioSource effect = Array.Find(UnityEngine.Object.FindObjectsOfType<SoundAudioSource>(), a => !a.Music).GetComponent<AudioSource>();
+		Assert.Equal(1f, music.volume);
+		Assert.Equal(0.5f, effect.volume);
 		Tap("MusicButton");
 		Assert.False(Global.MusicVolume);
-		Assert.Equal(0f, audio.volume);
+		Assert.Equal(0f, music.volume);
+		Assert.Equal(0.5f, effect.volume);
 		Tap("SoundButton");
 		Assert.False(Global.SoundVolume);
-		Assert.Equal(0f, audio.volume);
+		Assert.Equal(0f, effect.volume);
 	}
 
 	[Fact]

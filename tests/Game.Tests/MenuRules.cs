@@ -191,6 +191,21 @@ public class MenuRules : Game
 		Assert.Equal(4500m - 1000 - 2000, Silver);
 	}
 
+	// With the last gun unequipped the mission does not start: the armory asks for a weapon.
+	[Fact]
+	public void MissionNeedsAnEquippedGun()
+	{
+		Menu();
+		Tap("WeaponButton");
+		Tap("UnequipButton");
+		Tap("BackButton");
+		Tap("PlayButton");
+		Tap("Go");
+		Tap("StartMission");
+		Assert.Equal("Menu3.0", Application.loadedLevelName);
+		Assert.Equal("Equip a weapon first.", Find<PopupController>().Text.text);
+	}
+
 	// A boost goes into the first open slot only while it is in stock; slot i opens at level 5 i.
 	[Theory]
 	[InlineData(0, 1, BoostEnum.None)]
