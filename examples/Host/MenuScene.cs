@@ -89,6 +89,12 @@ public static class MenuScene
 		p.SuggestionPopup = Hide(Obj("SuggestionPopup", root));
 		Tap<Button1>("SuggestionGo", p.SuggestionPopup);
 		Tap<Button2>("SuggestionCancel", p.SuggestionPopup);
+		// The prompt lies under the level-up and the suggestion it may be shown with, and the
+		// confirm popup over all.
+		Modal(p.AppRater, 1);
+		Modal(p.levelUP.gameObject, 2);
+		Modal(p.SuggestionPopup, 2);
+		Modal(p.Popup, 3);
 	}
 
 	static GameObject MissionPopupPane(GameObject root)

@@ -196,6 +196,7 @@ public static class MissionScene
 		Home(popups, popups.Popup = Hide(Obj("Popup", gui)));
 		Tap<Button1>("Yes", popups.Popup);
 		popups.No = Tap<Button2>("No", popups.Popup).gameObject;
+		Modal(popups.Popup, 2);
 
 		GUIController g = Add<GUIController>("GUIController", gui);
 		gc.guicontroller = g;
@@ -262,6 +263,10 @@ public static class MissionScene
 		gc.Revive = Hide(Obj("Revive", gui));
 		Tap<ReviveOk>("ReviveOk", gc.Revive);
 		Tap<ReviveCancel>("ReviveCancel", gc.Revive);
+		Modal(g.PauseButton, 1);
+		Modal(shop.gameObject, 1);
+		Modal(silver.gameObject, 1);
+		Modal(gc.Revive, 1);
 		gc.SkipIntroOutroButton = Hide(Tap<SkipIntroButton>("SkipIntroButton", gui).gameObject);
 		gc.showMissionComplete = Add<ShowMissionComplete>(Hide(Obj("MissionComplete", gui)));
 		Add<HintsController>("HintsController", gui).MedkitHint = Hide(Obj("MedkitHint", gui));

@@ -199,6 +199,16 @@ public static class Scenes
 		return cam;
 	}
 
+	/// <summary>
+	/// A popup's full-screen backdrop, so taps reach only its own buttons, which lie before it;
+	/// a higher layer lies nearer the camera.
+	/// </summary>
+	internal static void Modal(GameObject popup, int layer)
+	{
+		popup.transform.position = new Vector3(0, 0, -40 * layer);
+		Box(popup, 4000, 4000);
+	}
+
 	/// <summary>A music or sound source that follows Global's settings.</summary>
 	internal static SoundAudioSource Sound(string name, GameObject parent, bool music)
 	{
