@@ -286,10 +286,11 @@ public static class MissionScene
 		Tap<CloseSharePopup>("CloseSharePopup", share.gameObject);
 	}
 
+	/// <summary>A "-N" cost text that rises and goes, as the crate's reward text does.</summary>
 	static GameObject TextPrefab(string name)
 	{
 		GameObject p = Prefab(name);
-		p.AddComponent<TextMesh>();
+		p.AddComponent<RewardText>().textMesh = p.AddComponent<TextMesh>();
 		return p;
 	}
 }
