@@ -212,9 +212,7 @@ public static class Scenes
 	/// <summary>A music or sound source that follows Global's settings.</summary>
 	internal static SoundAudioSource Sound(string name, GameObject parent, bool music)
 	{
-		GameObject go = Obj(name, parent);
-		go.AddComponent<AudioSource>().clip = new AudioClip();
-		SoundAudioSource s = Add<SoundAudioSource>(go);
+		SoundAudioSource s = ((AudioSource)Leaf(typeof(AudioSource), name, parent)).GetComponent<SoundAudioSource>();
 		s.Music = music;
 		return s;
 	}
