@@ -19,12 +19,13 @@ public class Barrel : MonoBehaviour,IShootingDown
 	public void Shot(float dmg)
 	{
 		bool selfkill = true;
-		// Each non-null enemy is checked; the first in range gets the ZombieExplo effect and
-		// CleanKill, the rest InstaKill.
+		// Each non-null enemy within Range of the barrel is killed; the first gets the ZombieExplo
+		// effect and CleanKill, the rest InstaKill.
 		for(int i = 0; i < gamecontroller.wavemanager.EnemysOnMap.Length;i++)
 		{
 			if(gamecontroller.wavemanager.EnemysOnMap[i] != null)
 			{
+				dist = Vector3.Distance(transform.position, gamecontroller.wavemanager.EnemysOnMap[i].transform.position);
 				if(dist < Range)
 				{
                     if (selfkill)// prni kill bude plynulejsi

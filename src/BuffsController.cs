@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class BuffsController : MonoBehaviour
 {
@@ -8,6 +9,11 @@ public class BuffsController : MonoBehaviour
     /// Timed buffs end BuffTime (5) seconds after they start.
     /// </summary>
     const int BuffTime = 5;
+    /// <summary>
+    /// The enemies each running slowdown took 0.25 from, once for each slowdown; its off call gives
+    /// the 0.25 back to those alone.
+    /// </summary>
+    List<GameObject> slowed = new List<GameObject>();
     // Use this for initialization
     void Start()
     {
@@ -36,9 +42,8 @@ public class BuffsController : MonoBehaviour
         {
             if (wavemanager.EnemysOnMap[i] != null)
             {
-                // Each slowdown subtracts 0.25 and its off call adds 0.25; enemies spawned in
-                // between only get the increase.
                 wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().anim.speed -= (float)0.25;
+                slowed.Add(wavemanager.EnemysOnMap[i]);
             }
         }
         this.Invoke(EnemySlowDownOff, BuffTime);
@@ -47,7 +52,7 @@ public class BuffsController : MonoBehaviour
     {
         for (int i = 0; i < wavemanager.EnemysOnMap.Length; i++)
         {
-            if (wavemanager.EnemysOnMap[i] != null)
+            if (wavemanager.EnemysOnMap[i] != null && slowed.Remove(wavemanager.EnemysOnMap[i]))
             {
                 wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().anim.speed += (float)0.25;
             }

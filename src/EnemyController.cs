@@ -164,15 +164,13 @@ public class EnemyController : MonoBehaviour
 			moveto = target.transform.position;
 			distance = Vector3.Distance(moveto, gameObject.transform.position);
 			WalkVDistance = distance/2;
-		
-		if(!IntroScene)
-			SPEED = distance / TIMETOTARGET;
 
 		FacetoTarget();
 		if (!IntroScene)
 		{
 			InitColor();
 			EnemysStatsInit();
+			SPEED = distance / TIMETOTARGET;
 			StartCoroutine (Show());
 		}
 	}
@@ -411,8 +409,7 @@ public class EnemyController : MonoBehaviour
 		yield return new WaitForSeconds(1.15f);
 		if(AI != EnemyAI.Dying)
 		{
-		// An all-zero quaternion is passed as the rotation as it stands.
-		GameObject temp = (GameObject)Instantiate(ThrowObject, ThrowPosition.transform.position, new Quaternion(0,0,0,0));
+		GameObject temp = (GameObject)Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity);
 		temp.GetComponent<ThrowObject>().DMG = DMG;
 		gameController.AddShootingDownObjects(temp);
 		}
@@ -778,10 +775,11 @@ public class EnemyController : MonoBehaviour
 	}
 	void InstaKill2()
 	{
+		// An enemy already dying is not killed, and paid for, again.
+		if(AI == EnemyAI.Dying)
+			return;
 		HP = 0;
 		AI = EnemyAI.Dying;
-		// InstaKill2 and Kill do not check for Dying, so calling them on a dead enemy pays the
-		// reward again.
 		StartCoroutine ("Dead");
 	}
 	
@@ -803,6 +801,8 @@ public class EnemyController : MonoBehaviour
 	
 	public void Kill()
 	{
+		if(AI == EnemyAI.Dying)
+			return;
 		HP = 0;
 		AI = EnemyAI.Dying;
 		StartCoroutine ("Dead");
@@ -842,6 +842,8 @@ public class EnemyController : MonoBehaviour
 	
 	public void CleanKill()
 	{
+		if(AI == EnemyAI.Dying)
+			return;
 		PlayDyingAudio();
 		
 		gameController.EnemyKilled++;

@@ -42,9 +42,10 @@ public class FacebookButton : MonoBehaviour,IClickable {
 		if (FacebookAndroid.isSessionValid()) {
 			// Unhooked here so a Post triggered by session opening runs only once.
 			FacebookManager.sessionOpenedEvent -= Post;
-			// Both handlers are added on every valid-session Post, and only the success handler
-			// removes itself.
+			// Each handler is taken off before it is added, so repeated posts keep one of each.
+			FacebookManager.shareDialogSucceededEvent -= shareDialogSucceededE;
 			FacebookManager.shareDialogSucceededEvent += shareDialogSucceededE;
+			FacebookManager.dialogCompletedWithUrlEvent -= dialogCompletedWithUrl;
 			FacebookManager.dialogCompletedWithUrlEvent += dialogCompletedWithUrl;
 			if (SharePopup.canShare) {
 				Dictionary<string, object> properties = new Dictionary<string, object>();
@@ -59,6 +60,7 @@ public class FacebookButton : MonoBehaviour,IClickable {
 		} else {
 			// Without a session, login is requested and Post reruns when the session opens.
 			FacebookAndroid.loginWithPublishPermissions (new string[1]{"publish_actions"});
+			FacebookManager.sessionOpenedEvent -= Post;
 			FacebookManager.sessionOpenedEvent += Post;
 		}
 	}

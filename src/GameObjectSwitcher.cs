@@ -10,6 +10,7 @@ public class GameObjectSwitcher : MonoBehaviour {
 	/// <summary>
 	/// Time holds the gap before each switch, and RealTime holds the running totals. Nothing starts
 	/// unless both arrays have the same length. Object 0 stays visible and the rest are hidden.
+	/// Each switch schedules the next one its own gap later.
 	/// </summary>
 	void Start () {
 
@@ -27,8 +28,8 @@ public class GameObjectSwitcher : MonoBehaviour {
 				GameObjects [i].SetActive (false);
 			}
 
-			// Example: Time {2,3} gives RealTime {2,5}. Each later Invoke uses RealTime[index] as
-			// a delay from that moment, not from Start.
+			// Example: Time {2,3} gives RealTime {2,5}: object 1 shows at 2 s and the next switch
+			// comes at 5 s.
 			Invoke ("SwitchCamera", RealTime [0]);
 		}					
 	}
@@ -46,7 +47,7 @@ public class GameObjectSwitcher : MonoBehaviour {
 		} else {
 			GameObjects [index].SetActive (true);
 			if (index < GameObjects.Length)
-				Invoke ("SwitchCamera",RealTime [index]);
+				Invoke ("SwitchCamera",Time [index]);
 		}
 	}
 }

@@ -6,8 +6,7 @@ public class GameObjectFadeController : MonoBehaviour {
 	int index=0;
 	
 	/// <summary>
-	/// Objects are disabled here and iTween only fades alpha, so an object that is still inactive
-	/// stays hidden while the fade runs.
+	/// Objects are disabled here; each switch activates the next one as it fades in.
 	/// </summary>
 	void Start () {
 		for(int i = 0 ; i < GameObjectWithTime.Length;i++)
@@ -27,6 +26,7 @@ public class GameObjectFadeController : MonoBehaviour {
 			// The previous object is faded out over 1 second while the next one fades in.
 			iTween.FadeTo(GameObjectWithTime[index-1].gameObject,iTween.Hash("alpha",0f,"time",1f));
 		}
+		GameObjectWithTime[index].gameObject.SetActive(true);
 		iTween.FadeTo(GameObjectWithTime[index].gameObject,iTween.Hash("alpha",1f,"time",1f));
 		index++;
 	}

@@ -23,6 +23,9 @@ public class GrenadeButton : MonoBehaviour,IClickable {
 	void Update(){
 		time -= Time.deltaTime;
 	}
+	void OnDestroy(){
+		Unibiller.onPurchaseComplete -= UpdateGrenade;
+	}
 	bool sensitivetut; 
 	void NextTutorialPage(){
 		Time.timeScale = 0;

@@ -37,10 +37,10 @@ public class HandShakev2 : MonoBehaviour
     {
         temppos = transform.position;
         temprot = transform.eulerAngles;
-        // With IloscCykli set to 20, a count of 4 makes every 5th pulse large. A count of 0 causes
-        // a division by zero here.
-        CykleDoDuzegoPos = IloscCykli / IloscCykliDuzychPos;
-        CykleDoDuzegoRot = IloscCykli / IloscCykliDuzychRot;
+        // With IloscCykli set to 20, a count of 4 makes every 5th pulse large. A count of 0 makes
+        // no pulse large.
+        CykleDoDuzegoPos = IloscCykliDuzychPos > 0 ? IloscCykli / IloscCykliDuzychPos : int.MaxValue;
+        CykleDoDuzegoRot = IloscCykliDuzychRot > 0 ? IloscCykli / IloscCykliDuzychRot : int.MaxValue;
         positiondirectionpos = (Direction)Random.Range(0, 6);
         positiondirectionrot = (Direction)Random.Range(0, 6);
         czascyklupos = Random.Range(mincykltime, maxcykltime);
@@ -60,8 +60,7 @@ public class HandShakev2 : MonoBehaviour
         {
             timepos = 0f;
             czascyklupos = Random.Range(mincykltime, maxcykltime);
-            // A span of PI/czas makes sin(t*PI*PI/czas) cover more than half a period within one
-            // pulse.
+            // A span of PI/czas makes sin(t*PI/czas) cover half a period within one pulse.
             mnozniksinusapos = Mathf.PI / czascyklupos; //jedno pelna kolko dla sin
             licznikcyklimalychpos++;
             positiondirectionpos = (Direction)Random.Range(0, 6);
@@ -69,7 +68,7 @@ public class HandShakev2 : MonoBehaviour
             // values.
             przesunieciepos = new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f));
         }
-        wychyleniepos = Mathf.Sin(timepos * Mathf.PI * mnozniksinusapos) *  MnoznikPos;
+        wychyleniepos = Mathf.Sin(timepos * mnozniksinusapos) *  MnoznikPos;
         // licznik > 0 prevents the very first pulse from counting as a large one.
         if (licznikcyklimalychpos > 0 && licznikcyklimalychpos % CykleDoDuzegoPos == 0)
         {
@@ -92,7 +91,7 @@ public class HandShakev2 : MonoBehaviour
             positiondirectionrot = (Direction)Random.Range(0, 6);
             przesuniecierot = new Vector3(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f));
         }
-        wychylenierot = Mathf.Sin(timerot * Mathf.PI * mnozniksinusarot) * MnoznikRot;
+        wychylenierot = Mathf.Sin(timerot * mnozniksinusarot) * MnoznikRot;
         if (licznikcyklimalychrot > 0 && licznikcyklimalychrot % CykleDoDuzegoRot == 0)
         {
             transform.eulerAngles = new Vector3(temprot.x + wychylenierot * przesuniecierot.x * MnoznikDuzegoCykluRot,

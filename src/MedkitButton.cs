@@ -19,6 +19,9 @@ public class MedkitButton : MonoBehaviour,IClickable {
 		Amount.text = "x" + Global.Medkit.ToString();
 		PulseIn ();
 	}
+	void OnDestroy(){
+		Unibiller.onPurchaseComplete -= UpdateMedkit;
+	}
 	public void UpdateMedkit(PurchasableItem item) {
 		if(Amount != null){
 			Amount.text =  "x" + Global.Medkit.ToString();

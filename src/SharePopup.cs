@@ -11,10 +11,10 @@ public class SharePopup : MonoBehaviour {
 	public static bool canShare;
 	public static Action OnShareComplete=null;
 	/// <summary>
-	/// Reads the reward amounts for the current mission; boss missions use a separate table. Both
-	/// amounts are shown, but only Normal is credited.
+	/// Reads the reward amounts for the current mission each time the popup opens; boss missions use
+	/// a separate table. Both amounts are shown, but only Normal is credited.
 	/// </summary>
-	void Start () {
+	void OnEnable () {
 		
 		FacebookUnity.Mission = MissionData.MissionToRun;
 		
@@ -35,15 +35,16 @@ public class SharePopup : MonoBehaviour {
 		
 			
 		
-		// Installs the handler the Twitter post completes into. It credits Normal coins, blocks
-		// further shares, and removes itself, so a reward is paid only once.
+		// Installs the handler the posts complete into, again on each opening, since Close drops it.
+		// It credits Normal coins, blocks further shares, and removes itself, so a reward is paid
+		// only once.
 		OnShareComplete = delegate {
 						
 			Unibiller.CreditBalance(CurrencyEnum.NormalCoins.ToString(),Normal);	
 			canShare = false;
 			// The popup may have been destroyed before the post finished, so the check avoids
 			// touching it.
-			if(gameObject!=null) gameObject.SetActive(false);
+			if(this!=null) gameObject.SetActive(false);
 			OnShareComplete=null;
 			
 		};

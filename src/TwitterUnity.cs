@@ -91,6 +91,7 @@ public class TwitterUnity : MonoBehaviour,IClickable {
 				TwitterManager.requestDidFinishEvent += tweetSheetCompletedE;
 				TwitterAndroid.postStatusUpdate(Message);
 			} else {
+				TwitterManager.loginSucceededEvent -= PostTwitter;
 				TwitterManager.loginSucceededEvent += PostTwitter;
 				TwitterAndroid.showLoginDialog(false);
 			}

@@ -102,13 +102,13 @@ public abstract class Game
 		return gc;
 	}
 
-	/// <summary>Rounds of 4 s on the fire area, each ended by a grenade, until the results show.</summary>
+	/// <summary>Rounds of 8 s on the fire area, each ended by a grenade, until the results show.</summary>
 	protected static void Fight(int rounds)
 	{
 		for (int i = 0; i < rounds && !Active("NavToMenu"); i++)
 		{
 			Host.Touch("Shoot");
-			Host.Wait(4);
+			Host.Wait(8);
 			Host.Release();
 			Host.Tap("Grenade");
 		}

@@ -313,5 +313,10 @@ public class Jobs : Game
 		Assert.Equal(MissionData.GetMissionShareNormal(1).ToString(), Find<SharePopup>().SilverAmount.text);
 		Tap("FacebookButton", 2);
 		Assert.Equal(silver, Silver);
+		// Closed and opened again, the popup still pays a post that completes (as the plug-in would).
+		Tap("CloseSharePopup");
+		Tap("ShareButton");
+		SharePopup.OnShareComplete();
+		Assert.Equal(silver + MissionData.GetMissionShareNormal(1), Silver);
 	}
 }

@@ -368,7 +368,7 @@ public class MissionRules : Game
 	}
 
 	// WaveManagerv2: a wave of the mission's wave size, drawn from its enemy ids; the next one after the last dies.
-	// Every enemy, the zig-zagging Infantry too, walks up to the player and attacks.
+	// Every enemy, the zig-zagging Infantry too, walks up to the player in its table's time and attacks.
 	[Fact]
 	public void WavesOfTheMissionsEnemiesComeOneAfterTheOther()
 	{
@@ -380,7 +380,10 @@ public class MissionRules : Game
 		Assert.Equal(size, gc.wavemanager.EnemyOnMap);
 		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
 			Assert.Contains((int)e.enemysNormalType * 5 + (int)e.EnemyColor + 1, MissionData.GetMissionEnemys(3));
-		Host.Wait(12);
+		// 30 units at the table's 18 to 28.5 s: none is there 14 s in, as at a 10 s walk.
+		Host.Wait(8);
+		Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<EnemyController>(), e => e.AI == EnemyAI.Atack);
+		Host.Wait(24);
 		foreach (EnemyController e in UnityEngine.Object.FindObjectsOfType<EnemyController>())
 			Assert.Equal(EnemyAI.Atack, e.AI);
 		gc.playercontroller.FreeGrenade();
@@ -391,6 +394,7 @@ public class MissionRules : Game
 		Assert.Equal(2, gc.wavemanager.Wave);
 	}
 
+	// An enemy already dying (shot dead here) is not killed and paid for again.
 	[Fact]
 	public void AGrenadeKillsEveryEnemyOnTheMap()
 	{
@@ -399,10 +403,26 @@ public class MissionRules : Game
 		Host.Wait(3);
 		int on = gc.wavemanager.EnemyOnMap;
 		Assert.True(on > 1);
+		Find<EnemyController>().Hit(1000);
 		Host.Tap("Grenade");
 		Host.Wait(1);
 		Assert.Equal(on, gc.EnemyKilled);
 		Assert.Equal(4, Global.Grenade);
+		Host.Wait(3);
+		Assert.Equal(0, gc.wavemanager.EnemyOnMap);
+	}
+
+	// Barrel: a shot barrel kills the enemies within its range, and no others.
+	[Fact]
+	public void AShotBarrelKillsTheEnemiesInItsRange()
+	{
+		GameController gc = Mission(1);
+		Host.Wait(3);
+		Barrel barrel = Find<Barrel>();
+		Find<EnemyController>().transform.position = barrel.transform.position + new Vector3(barrel.Range - 1, 0, 0);
+		barrel.Shot(1);
+		Host.Wait(1);
+		Assert.Equal(1, gc.EnemyKilled);
 	}
 
 	[Fact]
