@@ -106,14 +106,14 @@ public class AchievementsSwipe : MonoBehaviour {
 			if (actualPosition > 0.4)
 			{
 				kick = 0;
-				StartCoroutine(SetAtNearest());
+				StartCoroutine("SetAtNearest");
 
 			}
 
 			if (actualPosition < -(achievementItems.Length - 3) - 0.4)
 			{
 				kick = 0;
-				StartCoroutine(SetAtNearest());
+				StartCoroutine("SetAtNearest");
 			}
 			kick -= kick / 20;
 		
@@ -124,7 +124,8 @@ public class AchievementsSwipe : MonoBehaviour {
 		}
 		else if (kick != 0 && onTouch == false)
 		{
-			StartCoroutine(SetAtNearest());
+			kick = 0;
+			StartCoroutine("SetAtNearest");
 		}
 	}
 
@@ -176,6 +177,7 @@ public class AchievementsSwipe : MonoBehaviour {
     public void OnTouchDown1()
     {
 		StopCoroutine("SetAtNearest");
+		kick = 0;
 		time = Time.time;
 	
 		onTouch = true;
@@ -218,7 +220,7 @@ public class AchievementsSwipe : MonoBehaviour {
 		if (Mathf.Abs(kick) < 0.01f)
 		{
 			kick = 0;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		
 		onTouch = false;
@@ -235,13 +237,13 @@ public class AchievementsSwipe : MonoBehaviour {
 		{
 			actualPosition -= 0.08f;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		else if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, - (achievementItems.Length - 3), 0)) < -0.05)
 		{
 			actualPosition += 0.08f;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		else
 		{

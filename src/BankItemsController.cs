@@ -34,6 +34,10 @@ public class BankItemsController : MonoBehaviour
 		Unibiller.onPurchaseComplete+= onPurchaseComplete;
 	}
 	
+	void OnDestroy(){
+		Unibiller.onPurchaseComplete-= onPurchaseComplete;
+	}
+	
 	public void Show(){
 		this.StartCoroutine(MoveToFocus);
 	}
@@ -69,13 +73,13 @@ public class BankItemsController : MonoBehaviour
 			 
 			if (actualPosition>0.4){
 				kick = 0;
-				StartCoroutine(SetAtNearest());
+				StartCoroutine("SetAtNearest");
 			}
 			// The lowest rest position is -(count-3), so three items fill the view at the end of
 			// the list.
 			if (actualPosition<-(BankItems.Length-3)-0.4){
 				kick = 0;
-				StartCoroutine(SetAtNearest());
+				StartCoroutine("SetAtNearest");
 			}
 			
 			// Once momentum is small and the finger is up, the list snaps to the nearest item.
@@ -86,8 +90,10 @@ public class BankItemsController : MonoBehaviour
 				BankItems[i].gameObject.transform.localPosition = new Vector3(135,160-165*(actualPosition+i),-1);
 			}
 		}
-		else if (!onTouch && kick!=0f)
-			StartCoroutine(SetAtNearest());
+		else if (!onTouch && kick!=0f){
+			kick = 0;
+			StartCoroutine("SetAtNearest");
+		}
 	}
 	
 	private void onPurchaseComplete(PurchasableItem purchasableItem) {
@@ -121,6 +127,7 @@ public class BankItemsController : MonoBehaviour
 	
 	public void OnTouchDown1(){
 		StopCoroutine("SetAtNearest");
+		kick = 0;
 		time = Time.time;
 		onTouch = true;
 		// Vertical touch in viewport units times 5, negated, so one full-screen drag moves five
@@ -153,12 +160,12 @@ public class BankItemsController : MonoBehaviour
 		// A release under 0.2 s with almost no movement counts as a tap and buys the touched item.
 		if (Time.time-time<0.2f && Mathf.Abs(kick)<0.08001f){
 			kick = 0;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 			Buy(id);
 		}
 		if ((Mathf.Abs(kick)<0.01f)){
 			kick = 0;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		
 		onTouch = false;
@@ -172,12 +179,12 @@ public class BankItemsController : MonoBehaviour
 		if (actualPosition-Mathf.RoundToInt(Mathf.Clamp(actualPosition,-(BankItems.Length-3),0f))>0.05){
 			actualPosition-=0.08f;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		else if (actualPosition-Mathf.RoundToInt(Mathf.Clamp(actualPosition,-(BankItems.Length-3),0f))<-0.05){
 			actualPosition+=0.08f;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		else {
 			kick = 0f;

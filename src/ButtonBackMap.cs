@@ -17,9 +17,8 @@ public class ButtonBackMap : MonoBehaviour, IClickable
 	public float Clicked()
 	{
 		iTween.MoveTo(MoveTo, iTween.Hash("position", UIFloatingElement.AdjustPosition(position, UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative), "isLocal", true, "time", Time, "easetype", iTween.EaseType.easeOutCubic, "delay", Delay));
-		// The swap waits for the tween time but ignores Delay, so with a nonzero Delay the panels
-		// switch before the move ends.
-		MonoBehExtensions.Invoke(this, Switch, Time);
+		// The swap waits for the delay and the tween time, so the panels switch as the move ends.
+		MonoBehExtensions.Invoke(this, Switch, Delay + Time);
 		// Returns the tween duration to the caller.
 		return Time;
 	}

@@ -56,9 +56,9 @@ public class GallerySwipe : MonoBehaviour
 			// Past the ends by more than 0.4 items, the fling stops and the list snaps back. The
 			// lower bound -(Length-3) keeps the last three items on screen.
 			if(actualPosition>0.4)
-			{kick=0;StartCoroutine(SetAtNearest());}
+			{kick=0;StartCoroutine("SetAtNearest");}
 			if(actualPosition<-(GalleryItems.Length-3)-0.4)
-			{kick=0;StartCoroutine(SetAtNearest());}
+			{kick=0;StartCoroutine("SetAtNearest");}
 			// Fling decay: each frame keeps 19/20 of the speed, so a kick of 0.5 falls below the
 			// 0.02 threshold after about 63 frames.
 			kick-=kick/20;
@@ -73,7 +73,8 @@ public class GallerySwipe : MonoBehaviour
 			// finger is still down.
 			if(kick!=0&&!onTouch)
 			{
-				StartCoroutine(SetAtNearest());
+				kick=0;
+				StartCoroutine("SetAtNearest");
 			}
 		}
 	}
@@ -81,6 +82,7 @@ public class GallerySwipe : MonoBehaviour
 	public void OnTouchDown1()
 	{
 		StopCoroutine("SetAtNearest");
+		kick = 0;
 		time = Time.time;
 		onTouch = true;
 		// Pointer height in viewport units scaled by 5, so a full-screen swipe moves five items.
@@ -118,7 +120,7 @@ public class GallerySwipe : MonoBehaviour
 		if (Mathf.Abs (kick) < 0.01f)
 		{
 			kick = 0;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		onTouch = false;
 	}
@@ -133,13 +135,13 @@ public class GallerySwipe : MonoBehaviour
 		{
 			actualPosition-=0.05F;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		} 
 		else if(actualPosition-Mathf.RoundToInt(Mathf.Clamp(actualPosition,-(GalleryItems.Length-3),0))<-.05)
 		{
 			actualPosition+=0.05F;
 			yield return null;
-			StartCoroutine(SetAtNearest());
+			StartCoroutine("SetAtNearest");
 		}
 		else
 		{

@@ -37,9 +37,13 @@ public class ShopController : MonoBehaviour, IPane
 
 	void Start()
 	{
-		// Subscribed for the object's lifetime; no unsubscribe is shown, so the handler keeps
-		// running while this object exists.
+		// Subscribed for the object's lifetime; OnDestroy takes it off.
 		Unibiller.onPurchaseComplete+=FirstPurchaseBonusReward;
+	}
+
+	void OnDestroy()
+	{
+		Unibiller.onPurchaseComplete-=FirstPurchaseBonusReward;
 	}
 
 

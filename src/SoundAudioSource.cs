@@ -36,6 +36,12 @@ public class SoundAudioSource : MonoBehaviour
 		}
 	}
 
+	private void OnDestroy()
+	{
+		Global.ChangeMusicVolume -= UpdateMusic;
+		Global.ChangeSoundVolume -= UpdateSound;
+	}
+
 	private void UpdateAudio()
 	{
 		if (Music)
@@ -51,8 +57,6 @@ public class SoundAudioSource : MonoBehaviour
 		}
 		else if (Global.SoundVolume)
 		{
-			// The initial sound volume is 0.5 of max, but later toggles set 0.7, so the level
-			// shifts after the first change.
 			audio.volume = maxVolume * 0.5f;
 		}
 		else
@@ -82,7 +86,7 @@ public class SoundAudioSource : MonoBehaviour
 		{
 			if (Global.SoundVolume)
 			{
-				audio.volume = maxVolume * 0.7f;
+				audio.volume = maxVolume * 0.5f;
 			}
 			else
 			{

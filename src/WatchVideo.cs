@@ -93,8 +93,7 @@ public class WatchVideo : MonoBehaviour , IClickable {
 
 	void OnAdAvailabilityChange(bool avail, string zone_id)
 	{
-			// Marks a video as loaded on any availability change, whatever avail says.
-			VideoLoaded=true;
+			VideoLoaded=avail;
 	}
 
 	void UpdateVideoIco()

@@ -8,10 +8,14 @@ public class WriteCurrency : MonoBehaviour
 
 	private void Start()
 	{
-		// This subscription is never removed, so the handler stays registered after the object is
-		// destroyed.
+		// OnDestroy takes this subscription off again.
 		Unibiller.onPurchaseComplete += UpdateCurrency;
 		UpdateCurrency(null);
+	}
+
+	private void OnDestroy()
+	{
+		Unibiller.onPurchaseComplete -= UpdateCurrency;
 	}
 
 	private void Update()

@@ -463,6 +463,66 @@ public class MenuRules : Game
 		Assert.True(Find<GalleryController>().RightBook.transform.position.x > 500);
 	}
 
+	/// <summary>Moves the held finger up by that share of the screen, for one frame.</summary>
+	static void Drag(float share)
+	{
+		Input.SetPointer(Input.mousePosition + new Vector3(0, Screen.height * share, 0), true);
+		Engine.Step(Host.Frame);
+	}
+
+	// The swiping lists (GallerySwipe, BankItemsController, AchievementsSwipe): a finger put down stops
+	// a list that snaps or flicks, and a flick that runs out snaps to a whole row one step a frame.
+	[Theory]
+	[InlineData("GalleryButton", "GalleryButton", "GalleryItem(Clone)", 160, 0.05f)]
+	[InlineData("ShopButton", "BankIco", "BankItem(Clone)", 165, 0.08f)]
+	[InlineData("ProfilButton", "AchievementsIco", "AchievementItem(Clone)", 125, 0.08f)]
+	public void SwipedListStopsUnderTheFingerAndSnapsAStepAFrame(string pane, string tab, string row, float height, float step)
+	{
+		Menu();
+		Tap(pane);
+		Tap(tab);
+		Transform first = GameObject.Find(row).transform;
+		float top = first.localPosition.y, y;
+		// A finger put down and held still holds the list (its rows are drawn a frame late).
+		Action hold = () =>
+		{
+			Host.Touch(row);
+			Engine.Step(Host.Frame);
+			float at = first.localPosition.y;
+			Host.Wait(0.3f);
+			Assert.Equal(at, first.localPosition.y);
+			Host.Release();
+			Host.Wait(1);
+		};
+		// Released within 0.4 s of the touch, and after 0.2 s so that it is no tap.
+		Action flick = () =>
+		{
+			Host.Touch(row);
+			Host.Wait(0.25f);
+			Drag(0.008f);
+			Host.Release();
+		};
+		// Half a row dragged and let go slowly: the snap back is stopped by a finger.
+		Host.Touch(row);
+		Drag(0.1f);
+		Host.Wait(0.5f);
+		Host.Release();
+		hold();
+		flick();
+		Host.Wait(0.1f);
+		hold();
+		// Let run out, a flick snaps to a whole row one step a frame; as the rows are drawn a frame
+		// late, the first step shows with the second, and no frame moves them more than two steps.
+		flick();
+		y = first.localPosition.y;
+		for (int i = 0; i < 60; i++, Engine.Step(Host.Frame))
+		{
+			Assert.True(Math.Abs(first.localPosition.y - y) <= 2 * height * step + 0.01f, "moved " + (first.localPosition.y - y));
+			y = first.localPosition.y;
+		}
+		Assert.Equal(0, (top - y) % height, 2);
+	}
+
 	[Fact]
 	public void BossMissionLoaderShowsTheBoss()
 	{
